@@ -1,0 +1,16 @@
+using UnityEngine;
+
+
+public class ResultsManager : MonoBehaviour
+{
+	private AudioManager GCaudiomanager;
+	[SerializeField] private AudioClip BGM_CM;
+
+	void Start()
+	{
+		GCaudiomanager =GameObject.FindGameObjectWithTag("AppManager").GetComponent<AudioManager>();
+		// Plays the results music with the clip, volume 1 and false arguments.
+		GCaudiomanager.PlayBGM(BGM_CM,1f,false);
+	}
+
+}
