@@ -23,9 +23,9 @@ public class MCZmVi2FireKnob : MonoBehaviour
 		//switchを回転
 		goSwitch = transform.FindChild("Switch").gameObject;
 		goSwitch.transform.localEulerAngles = new Vector3(0, 0, fSwRoteZ[BR.mIntSwitchFire]);
-		// For NormalFire and LoopFireA the knob sends TypeA, which only switches between off and
+		// For FireA and LoopFireA the knob sends TypeA, which only switches between off and
 		// full.
-		if (enFireType.NormalFire == BR.mEnFireType || enFireType.LoopFireA == BR.mEnFireType) {
+		if (enFireType.FireA == BR.mEnFireType || enFireType.LoopFireA == BR.mEnFireType) {
 			//スイッチ下の表示を変更
 			transform.FindChild ("FireIndex").GetComponent <UISprite> ().spriteName = "stg00_bg2_zoom_stove4";
 			//ボタンに送る文字列を変更
@@ -53,7 +53,7 @@ public class MCZmVi2FireKnob : MonoBehaviour
 			//回転したスイッチを回
 			goSwitch.transform.localEulerAngles = new Vector3(0, 0, fSwRoteZ[BR.mIntSwitchFire]);		
 			//現在のスイッチ位置を固定０クリアとフタあり用
-			if(BR.mEnFireType == enFireType.NormalFire){
+			if(BR.mEnFireType == enFireType.FireA){
 				BR.mbSwitchFixFlg = true;
 			}
 			break;
