@@ -131,7 +131,7 @@ public class Room03 : BassRoom
 		}
 	}
 	
-	protected virtual void View1Zabuton()
+	protected override void View1Zabuton()
 	{
 		GCgm.GCaudiomanager.PlaySE (GCgm.SE_Zabuton);
 		if(bZabutonType)

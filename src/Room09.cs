@@ -337,7 +337,7 @@ public class Room09 : BassRoom
     GCgm.GCitemmanager.baseIconItemChoiceOn("Phone");
   }
 
-  protected virtual void View1Zabuton()
+  protected override void View1Zabuton()
   {
     GCgm.GCaudiomanager.PlaySE(GCgm.SE_Zabuton);
 

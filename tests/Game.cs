@@ -23,7 +23,7 @@ public static class Game
 			registered = true;
 		}
 		Application.LoadLevel("TopScene");
-		Host.Frame();
+		Commands.Step();
 	}
 
 	/// <summary>Runs example commands and returns what they printed.</summary>

@@ -24,7 +24,7 @@ public class UICamera : MonoBehaviour
 		currentCamera = null;
 		foreach (GameObject o in Host.Objects()) {
 			Camera cam = o.GetComponent<Camera>();
-			if (cam != null) { currentCamera = cam; break; }
+			if (cam != null && cam.enabled && o.activeInHierarchy) { currentCamera = cam; break; }
 		}
 		lastTouchPosition = currentCamera != null ? (Vector2)currentCamera.WorldToScreenPoint(go.transform.position) : Vector2.zero;
 		Notify(go, "OnPress", true);
@@ -33,6 +33,7 @@ public class UICamera : MonoBehaviour
 
 	public static bool Tap(GameObject go)
 	{
+		Host.Starts();
 		if (!Touchable(go)) return false;
 		Press(go);
 		Notify(go, "OnPress", false);
@@ -42,6 +43,7 @@ public class UICamera : MonoBehaviour
 
 	public static bool Drag(GameObject go, Vector2 screen)
 	{
+		Host.Starts();
 		if (!Touchable(go)) return false;
 		Vector2 start = Press(go);
 		lastTouchPosition = screen;
