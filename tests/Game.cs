@@ -11,7 +11,7 @@ public static class Game
 	/// <summary>A restart: fresh engine, fresh statics, progress file with clearStage = cleared (none if negative), then TopScene.</summary>
 	public static void Start(int cleared = -1, bool keepPrefs = false)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "escape-tests-prefs.txt");
+		string prefs = Path.Combine(Path.GetTempPath(), "escape-tests-prefs-" + Environment.ProcessId + ".txt");
 		if (!keepPrefs && File.Exists(prefs)) File.Delete(prefs);
 		Environment.SetEnvironmentVariable("PLAYER_PREFS", prefs);
 		Host.Reset();

@@ -22,7 +22,7 @@ public class J16Room07Tests
 		Game.Play("wait 3.1");
 		Assert.True(Rm.On("YakiNiku") && Rm.On("SmokeB1") && Rm.Input);
 		Game.Play("tap N1/Botton");
-		Assert.Equal("stg07_bg2_tan2_1", Rm.Sp("N1"));
+		Assert.Equal("N1", Rm.Sp("N1"));   // no tongs: nothing
 		Game.Play("tap 5_Tongs", "tap St7ZmItemTong(Clone)", "tap IconItem(Clone)",
 			"tap N1/Botton", "tap N2/Botton", "tap N3/Botton", "tap N4/Botton");
 		Assert.Equal("stg07_bg2_tan3_4", Rm.Sp("N4"));

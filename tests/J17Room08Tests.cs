@@ -50,11 +50,11 @@ public class J17Room08Tests
 		Assert.Equal("stg08_itemicon_miyage1_1", Rm.Sp("IconItem(Clone)"));
 		Game.Play("tap St8ZmMiyage1(Clone)", "tap Numbre1_UP", "tap Numbre2_Down");
 		Assert.Equal("miyage_number_9", Rm.Sp("Numbre2_UP"));
-		Assert.Equal("stg08_zoom_miyage2", Rm.Sp("St8ZmMIyageZoom(Clone)/Lamp"));
+		Assert.Equal("Lamp", Rm.Sp("St8ZmMIyageZoom(Clone)/Lamp"));
 		// closed and opened again: still uncovered, unlit, the digits kept
 		Game.Play("tap ArrowLeft", "tap IconItem(Clone)");
 		Assert.Null(Game.Find("Kabusemono"));
-		Assert.Equal("stg08_item_miyage1_3", Rm.Sp("St8ZmMiyage1(Clone)/Lamp"));
+		Assert.Equal("Lamp", Rm.Sp("St8ZmMiyage1(Clone)/Lamp"));
 		Game.Play("tap St8ZmMiyage1(Clone)");
 		Assert.Equal("miyage_number_1", Rm.Sp("Numbre1_UP"));
 		Assert.Equal(2, Room.mIntMiyageType);

@@ -28,10 +28,10 @@ public static partial class RoomsB
 			Build.Set(r.Room, "goAyaHand2", Pick("4_Hand2", r.Aya, "Net", false));
 			Build.Set(r.Room, "goAyaHand3", Pick("4_Hand3", r.Aya, "Tansio", false));
 			Build.Set(r.Room, "UiaSt0Bg2", Build.Atlas("UiaSt0Bg2"));
-			Build.Set(r.Room, "goView2NamaNiku", Build.Sprite("NamaNiku", r.View2, "stg07_bg2_tan1", 0, false));
+			Build.Set(r.Room, "goView2NamaNiku", Build.Sprite("NamaNiku", r.View2, null, 0, false));
 			GameObject yaki = Build.Obj("YakiNiku", r.View2, false);
 			for (int i = 1; i <= 4; i++)
-				Build.ButtonSprite("Botton", Build.Sprite("N" + i, yaki, "stg07_bg2_tan2_" + i), "View2Niku", str: "N" + i);
+				Build.ButtonSprite("Botton", Build.Sprite("N" + i, yaki), "View2Niku", str: "N" + i);
 			Build.Set(r.Room, "goView2YakiNiku", yaki);
 			Build.Set(r.Room, "goView2Beer", r.View2.transform.FindChild("5_Bear").gameObject);
 			Pick("5_Tongs", r.View2, "Tong");
@@ -54,20 +54,20 @@ public static partial class RoomsB
 		Zoom("St8ZmItemOsake");
 		Zoom("St8ZmMiyage1", m => {
 			m.AddComponent<MiyageZoomOne>();
-			Build.Sprite("Kabusemono", m, "stg08_item_miyage1_2");
-			Build.Sprite("Lamp", m, "stg08_item_miyage1_3");
-		}, "Omiyage1Touch", "stg08_item_miyage1_1");
+			Build.Sprite("Kabusemono", m);
+			Build.Sprite("Lamp", m);
+		}, "Omiyage1Touch");
 		Zoom("St8ZmMIyageZoom", m => {
 			MCZmMiyageRock rock = m.AddComponent<MCZmMiyageRock>();
 			rock.SE_PanelToch = Build.Clip("SE_PanelToch", 0.2f);
 			rock.SE_RockOpen = Build.Clip("SE_RockOpen", 0.5f);
-			Build.Sprite("Lamp", m, "stg08_zoom_miyage2");
-			Dials(m, "miyage_number_0");
-		}, sprite: "stg08_zoom_miyage1");
+			Build.Sprite("Lamp", m);
+			Dials(m);
+		});
 		Zoom("St8ZmMiyage2", m => {
 			m.AddComponent<MiyageZoomTwo>();
 			Build.ButtonSprite("Key", m, "Omiyage2Touch");
-		}, sprite: "stg08_item_miyage2");
+		});
 
 		RegisterRoom09();
 		RegisterRoom10();
@@ -115,11 +115,11 @@ public static partial class RoomsB
 	}
 
 	/// <summary>Four digits as the shared lock has them: tap NumbreN_UP to raise digit N, NumbreN_Down to lower it.</summary>
-	static void Dials(GameObject go, string digit)
+	static void Dials(GameObject go)
 	{
 		for (int i = 0; i < 4; i++) {
-			Build.ButtonSprite("Numbre" + (i + 1) + "_UP", go, "LockPanelTouch", targetObj: go, str: "UP", intArg: i, sprite: digit);
-			Build.ButtonSprite("Numbre" + (i + 1) + "_Down", go, "LockPanelTouch", targetObj: go, str: "Down", intArg: i, sprite: "miyage_down");
+			Build.ButtonSprite("Numbre" + (i + 1) + "_UP", go, "LockPanelTouch", targetObj: go, str: "UP", intArg: i, sprite: "miyage_number_0");
+			Build.ButtonSprite("Numbre" + (i + 1) + "_Down", go, "LockPanelTouch", targetObj: go, str: "Down", intArg: i);
 		}
 	}
 

@@ -13,14 +13,14 @@ public static partial class RoomsB
 			Build.Set(r.Room, "gobg1Phone", Pick("Phone", r.View1, "Phone", false));
 			((Room09)r.Room).SE_QR = Build.Clip("SE_QR", 0.5f);
 			// The puzzle: 25 pieces whose homes are a 5 x 5 grid, 100 units apart, Piece11 top left to Piece55 bottom right.
-			GameObject panel = Build.Sprite("PazzlePanel", r.Anchor, "stg09_pazzle_bg", 60, false);
+			GameObject panel = Build.Sprite("PazzlePanel", r.Anchor, null, 60, false);
 			MCPazzle pz = panel.AddComponent<MCPazzle>();
-			Build.Set(pz, "goImgCorrect", Build.Sprite("Correct", panel, "stg09_pazzle_correct", 61, false));
+			Build.Set(pz, "goImgCorrect", Build.Sprite("Correct", panel, null, 61, false));
 			GameObject pieces = Build.Obj("Pieces", panel);
 			Build.Set(pz, "goPuzzlePiece", pieces);
 			for (int row = 1; row <= 5; row++)
 				for (int col = 1; col <= 5; col++) {
-					GameObject p = Build.Sprite("Piece" + row + col, pieces, "stg09_pazzle_" + row + col, 70);
+					GameObject p = Build.Sprite("Piece" + row + col, pieces, null, 70);
 					p.transform.localPosition = new Vector3(col * 100 - 300, 300 - row * 100, 0);
 					p.AddComponent<BoxCollider>();
 					p.AddComponent<PieceControl>();
@@ -32,14 +32,14 @@ public static partial class RoomsB
 			mc.SE_Toch = Build.Clip("SE_Toch", 0.2f);
 			mc.SE_NG = Build.Clip("SE_NG", 0.5f);
 			GameObject[] screens = new GameObject[5];
-			for (int i = 0; i < 5; i++) screens[i] = Build.Sprite("Screen" + (i + 1), ph, "stg09_item_phone" + (i + 1), 0, false);
+			for (int i = 0; i < 5; i++) screens[i] = Build.Sprite("Screen" + (i + 1), ph, null, 0, false);
 			Build.ButtonSprite("Power", screens[0], "PowerButton", targetObj: ph);
 			for (int i = 0; i < 10; i++) Build.ButtonSprite("Num" + i, screens[1], "InputPhonePanel", targetObj: ph, str: i.ToString());
 			GameObject[] digits = new GameObject[4];
 			for (int i = 0; i < 4; i++) digits[i] = Build.Sprite("Number" + (i + 1), screens[1], null, 0, false);
 			Build.Set(mc, "goPhoneS", screens);
 			Build.Set(mc, "goNubere", digits);
-		}, "PhoneTouch", "stg09_item_phone");
+		}, "PhoneTouch");
 		Zoom("St9ZmItemPhone");
 		Zoom("St9ZmItemCald", null, "CardTouch");
 	}
@@ -71,7 +71,7 @@ public static partial class RoomsB
 			MCZmNoteBook mc = nb.AddComponent<MCZmNoteBook>();
 			mc.SE_Mekuru = Build.Clip("SE_Mekuru", 0.3f);
 			Build.Set(mc, "goKey", Pick("Key", nb, "Key", false));
-			Build.Set(mc, "goMoji", Build.Sprite("Moji", nb, "stg10_item_notebook_moji", 0, false));
+			Build.Set(mc, "goMoji", Build.Sprite("Moji", nb, null, 0, false));
 			Build.Set(mc, "goPage", Build.Sprite("Page", nb, null, 0, false));
 		}, "NoteAnime", "stg10_item_notebook1", true);
 
@@ -79,14 +79,14 @@ public static partial class RoomsB
 		Efect("OutroEfect1", (0.5f, "EfectAnime1", null), (1f, "EfectAnimeEnd", null));
 		Efect("OutroEfect2", (1f, "EfectAnime2", null));
 		Host.RegisterPrefab("Prefabs/Room/St10Outro", () => {
-			GameObject o = Build.ButtonSprite("St10Outro", null, "OutroAyaSerifuClick", sprite: "outro_bg");
+			GameObject o = Build.ButtonSprite("St10Outro", null, "OutroAyaSerifuClick");
 			o.AddComponent<MCSt10OutroMini>();
-			Build.Sprite("Bg1", o, "outro_bg1");
-			Build.Sprite("Bg2", o, "outro_bg2");
-			Build.Sprite("2_AyaStand", o, "aya02_stand");
-			Build.Sprite("4_face", Build.Sprite("3_Aya", o, "aya02_body"), "aya02_face1");
-			Build.Sprite("6_Fukidasi", Build.Sprite("5_FukidasiBg", o, "outro_fukidasi_bg"), "outro_serif_01");
-			Build.Sprite("Arrow", o, "outro_arrow", 0, false);
+			Build.Sprite("Bg1", o);
+			Build.Sprite("Bg2", o);
+			Build.Sprite("2_AyaStand", o);
+			Build.Sprite("4_face", Build.Sprite("3_Aya", o), "aya02_face1");
+			Build.Sprite("6_Fukidasi", Build.Sprite("5_FukidasiBg", o), "outro_serif_01");
+			Build.Sprite("Arrow", o, null, 0, false);
 			Build.Anim(o, "@OutroAyaAnime", 1.5f, (1.5f, "AnimeEnd", 1));
 			Build.Anim(o, "@OutroAnime", 3f, (3f, "AnimeEnd", 2));
 			return o;
@@ -96,7 +96,7 @@ public static partial class RoomsB
 	static void Efect(string name, params (float, string, object)[] events)
 	{
 		Host.RegisterPrefab("Prefabs/Efect/" + name, () => {
-			GameObject go = Build.Sprite(name, null, "efect_white");
+			GameObject go = Build.Sprite(name, null);
 			go.AddComponent<MCEfectOutro>();
 			Animation anim = go.AddComponent<Animation>();
 			anim.clip = Build.Anim(go, name, events[events.Length - 1].Item1, events);
