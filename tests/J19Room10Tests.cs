@@ -7,7 +7,7 @@ public class J19Room10Tests
 	static readonly string[] Flip = { "tap St10ZmNoteBook(Clone)", "wait 1" };
 
 	/// <summary>Room10 played to the open door: salad, letters, cigarette, bubble, shelf, the notebook's key, lid, keyhole.</summary>
-	public static void ToDoor()
+	internal static void ToDoor()
 	{
 		Rm.Enter(10);
 		Game.Play("tap 5_Sarada");
