@@ -3,11 +3,7 @@ using UnityEngine;
 /// <summary>The ad scripts and helper scripts, placed where the code shows they act.</summary>
 public static class AdsLayout
 {
-	public static void Register()
-	{
-	}
-
-	/// <summary>Called at the end of every scene's build: the UI Root fits the screen; the title, the room
+	/// <summary>Called by every scene's build (a room's early, so AdsManager wakes before the room hides the icons): the UI Root fits the screen; the title, the room
 	/// select and the rooms show the ads and hold the Adfurikun object that the back key uses.</summary>
 	public static void Scene(string sceneName, GameObject uiRoot)
 	{

@@ -15,6 +15,5 @@ public static class Layouts
 		SharedRoom.RegisterAll();
 		RoomsA.Register();
 		RoomsB.Register();
-		AdsLayout.Register();
 	}
 }
