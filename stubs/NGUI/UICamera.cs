@@ -33,7 +33,6 @@ public class UICamera : MonoBehaviour
 
 	public static bool Tap(GameObject go)
 	{
-		Host.Starts();
 		if (!Touchable(go)) return false;
 		Press(go);
 		Notify(go, "OnPress", false);
@@ -43,7 +42,6 @@ public class UICamera : MonoBehaviour
 
 	public static bool Drag(GameObject go, Vector2 screen)
 	{
-		Host.Starts();
 		if (!Touchable(go)) return false;
 		Vector2 start = Press(go);
 		lastTouchPosition = screen;

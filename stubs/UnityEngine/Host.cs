@@ -24,9 +24,6 @@ namespace UnityEngine
 			Engine.prefabCache.Remove(path);
 		}
 
-		/// <summary>Runs pending Starts now: in Unity they come before the frame's touches, so the host calls this before a touch.</summary>
-		public static void Starts() => Engine.RunStarts();
-
 		public static void Frame()
 		{
 			Engine.frame++;
