@@ -14,11 +14,11 @@ public class J11Room02Tests
 		Assert.True(RA.Item(1).boGetFlg);
 		RA.P("tap 3_FireKnob", "tap Switch", "tap ZmBg", "tap IconItem(Clone)", "tap 2_Gridiron");
 		Assert.Equal(999, RA.Item(1).FrameIndex);   // the charcoal is used up
-		Assert.False(RA.Input);   // cooking
+		Assert.False(Rm.Input);   // cooking
 		RA.P("wait 3.2");
-		Assert.True(RA.Input);
-		Assert.Equal("stg02_bg2_born2", RA.Sp("St2Vi2Niku1(Clone)"));
-		Assert.True(RA.On("SmokeB1"));
+		Assert.True(Rm.Input);
+		Assert.Equal("stg02_bg2_born2", Rm.Sp("St2Vi2Niku1(Clone)"));
+		Assert.True(Rm.On("SmokeB1"));
 		RA.P("tap Hasami", "tap ZmSt0ItemShears(Clone)");
 		Assert.Null(Game.Find("View2/Hasami"));
 		RA.P("tap IconItem(Clone)", "tap St2Vi2Niku1(Clone)");
@@ -26,7 +26,7 @@ public class J11Room02Tests
 		Assert.Null(Game.Find("SmokeB1"));
 		for (int i = 1; i <= 4; i++) {
 			RA.P("tap N" + i + "/Botton");
-			Assert.Equal("stg02_bg2_born4_" + i, RA.Sp("St2Vi2Niku2(Clone)/N" + i));
+			Assert.Equal("stg02_bg2_born4_" + i, Rm.Sp("St2Vi2Niku2(Clone)/N" + i));
 			Assert.Null(Game.Find("N" + i + "/Botton"));
 		}
 		RA.P("tap ArrowLeft");
@@ -41,9 +41,9 @@ public class J11Room02Tests
 		RA.P("tap 2_Gridiron");   // nothing selected
 		Assert.Null(Game.Find("St2Vi2Niku1(Clone)"));
 		RA.P("tap IconItem(Clone)", "tap 2_Gridiron", "wait 3.2", "tap St2Vi2Niku1(Clone)");   // on the cold grill
-		Assert.Equal("St2Vi2Niku1", RA.Sp("St2Vi2Niku1(Clone)"));
+		Assert.Equal("St2Vi2Niku1", Rm.Sp("St2Vi2Niku1(Clone)"));
 		Assert.Null(Game.Find("RedEfect(Clone)"));
-		Assert.True(RA.Input);
+		Assert.True(Rm.Input);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -53,12 +53,12 @@ public class J11Room02Tests
 		RA.Enter(2);
 		RA.P(Charcoal);
 		RA.P("tap 3_FireKnob", "tap Switch", "tap ZmBg", "tap IconItem(Clone)", "tap 2_Gridiron", "wait 3.2", "tap St2Vi2Niku1(Clone)");
-		Assert.True(RA.On("RedEfect(Clone)"));
-		Assert.False(RA.Input);
+		Assert.True(Rm.On("RedEfect(Clone)"));
+		Assert.False(Rm.Input);
 		RA.P("wait 1.1");
 		Assert.Null(Game.Find("RedEfect(Clone)"));
-		Assert.True(RA.Input);
-		Assert.True(RA.On("St2Vi2Niku1(Clone)"));
+		Assert.True(Rm.Input);
+		Assert.True(Rm.On("St2Vi2Niku1(Clone)"));
 		Assert.Empty(Host.Errors);
 	}
 }

@@ -15,10 +15,10 @@ public class J12Room03Tests
 		Assert.True(RA.Item(1).boGetFlg && RA.Item(2).boGetFlg && RA.Item(4).boGetFlg);
 		Assert.Null(Game.Find("View1/Hasami"));
 		RA.P("tap 3_FireKnob", "tap Switch", "tap Switch", "tap Switch", "tap ZmBg", "tap IconItem(Clone) 2", "tap 2_Gridiron", "wait 3.2");
-		Assert.Equal("stg03_bg2_steak2", RA.Sp("St3Vi2Niku(Clone)"));
+		Assert.Equal("stg03_bg2_steak2", Rm.Sp("St3Vi2Niku(Clone)"));
 		RA.P("tap IconItem(Clone) 1", "tap St3Vi2Niku(Clone)");
-		Assert.Equal("stg03_bg2_steak3", RA.Sp("St3Vi2Niku(Clone)"));
-		Assert.True(RA.On("St3Vi2Niku(Clone)/Key"));
+		Assert.Equal("stg03_bg2_steak3", Rm.Sp("St3Vi2Niku(Clone)"));
+		Assert.True(Rm.On("St3Vi2Niku(Clone)/Key"));
 		RA.P("tap St3Vi2Niku(Clone)", "tap ZmSt3Item2(Clone)");
 		Assert.Null(Game.Find("St3Vi2Niku(Clone)/Key"));
 		Assert.Contains("not tappable", Game.Play("tap St3Vi2Niku(Clone)"));
@@ -32,7 +32,7 @@ public class J12Room03Tests
 		Assert.Equal(999, RA.Item(3).FrameIndex);
 		Assert.Equal(999, RA.Item(4).FrameIndex);
 		RA.P("tap ZmSt0ItemKey(Clone)", "tap ArrowLeft", "tap LockPanel", "tap ZmVi1Panel(Clone)", "wait 0.6");
-		Assert.Equal("stg00_bg1_zoom_panel3", RA.Sp("Lamp"));
+		Assert.Equal("stg00_bg1_zoom_panel3", Rm.Sp("Lamp"));
 		Assert.Equal(999, RA.Item(0).FrameIndex);   // the Key is used up
 		RA.Out(3);
 	}
@@ -42,10 +42,10 @@ public class J12Room03Tests
 	{
 		RA.Enter(3);
 		RA.P("tap ArrowLeft", "tap Zabuton");
-		Assert.True(RA.On("View1/Hasami"));
+		Assert.True(Rm.On("View1/Hasami"));
 		RA.P("tap ArrowRight", "tap ArrowLeft");
-		Assert.Equal("stg00_bg1_zabuton", RA.Sp("Zabuton"));
-		Assert.False(RA.On("View1/Hasami"));
+		Assert.Equal("stg00_bg1_zabuton", Rm.Sp("Zabuton"));
+		Assert.False(Rm.On("View1/Hasami"));
 		RA.P("tap Zabuton", "tap Hasami", "tap ZmSt0ItemShears(Clone)", "tap Zabuton", "tap Zabuton");
 		Assert.True(RA.Item(1).boGetFlg);
 		Assert.Empty(Host.Errors);
@@ -57,12 +57,12 @@ public class J12Room03Tests
 		RA.Enter(3);
 		RA.P(Gather);
 		RA.P("tap IconItem(Clone) 2", "tap 2_Gridiron", "wait 3.2");   // on the cold grill
-		Assert.Equal("St3Vi2Niku", RA.Sp("St3Vi2Niku(Clone)"));
+		Assert.Equal("St3Vi2Niku", Rm.Sp("St3Vi2Niku(Clone)"));
 		RA.P("tap St3Vi2Niku(Clone)");
-		Assert.True(RA.On("RedEfect(Clone)"));
-		Assert.False(RA.Input);
+		Assert.True(Rm.On("RedEfect(Clone)"));
+		Assert.False(Rm.Input);
 		RA.P("wait 1.1");
-		Assert.True(RA.Input);
+		Assert.True(Rm.Input);
 		Assert.Empty(Host.Errors);
 	}
 }

@@ -10,13 +10,13 @@ public class J13Room04Tests
 	static readonly string[] FeedTheCat = { "tap UnderSpace", "tap IconItem(Clone)", "tap St4ZmVi1Neko(Clone)", "wait 1.5",
 		"tap St4ZmVi1Doll(Clone)", "tap ZmSt4ItemDoll(Clone)", "tap ZmBg" };
 
-	static string Line => RA.On("View1/Fukidasi") ? RA.Sp("View1/Fukidasi") : null;
+	static string Line => Rm.On("View1/Fukidasi") ? Rm.Sp("View1/Fukidasi") : null;
 
 	[Fact]
 	public void J13_Room04_FishForTheCat_DollForTheChild_WineThenTheCode()
 	{
 		RA.Enter(4);
-		Assert.True(RA.On("View1"));
+		Assert.True(Rm.On("View1"));
 		RA.P(ToFise2);
 		Assert.Null(Game.Find("St4Vi2Fise"));
 		Assert.True(RA.Item(3).boGetFlg);
@@ -43,14 +43,14 @@ public class J13Room04Tests
 		RA.P(FeedTheCat);
 		RA.P("tap IconItem(Clone)", "tap Customer");   // the Doll given
 		Assert.Equal("stg04_bg1_fukidashi3", Line);
-		Assert.Equal("stg04_bg1_customer5_4", RA.Sp("Customer/Kodomo"));
+		Assert.Equal("stg04_bg1_customer5_4", Rm.Sp("Customer/Kodomo"));
 		Assert.Equal(999, RA.Item(4).FrameIndex);
 		RA.P("tap Customer");
 		Assert.Equal("stg04_bg1_fukidashi4", Line);
 		RA.P("tap Customer");
 		Assert.Equal("stg04_bg1_fukidashi5", Line);
 		RA.P("tap Customer");
-		Assert.True(RA.On("ZmSt4ItemWine(Clone)"));
+		Assert.True(Rm.On("ZmSt4ItemWine(Clone)"));
 		RA.P("tap ZmSt4ItemWine(Clone)");
 		Assert.Null(Line);
 		RA.P("tap Customer");
@@ -66,25 +66,25 @@ public class J13Room04Tests
 		RA.Enter(4);
 		RA.P(ToFise2);
 		RA.P("tap UnderSpace", "tap St4ZmVi1Neko(Clone)");
-		Assert.False(RA.Input);
-		Assert.True(RA.On("St4ZmVi1Neko(Clone)/Nakigoe"));
+		Assert.False(Rm.Input);
+		Assert.True(Rm.On("St4ZmVi1Neko(Clone)/Nakigoe"));
 		RA.P("wait 1.1");
-		Assert.True(RA.Input);
-		Assert.False(RA.On("St4ZmVi1Neko(Clone)/Nakigoe"));
+		Assert.True(Rm.Input);
+		Assert.False(Rm.On("St4ZmVi1Neko(Clone)/Nakigoe"));
 		Assert.True(RA.Item(3).boGetFlg && RA.Item(3).FrameIndex == 0);
 		RA.P("tap IconItem(Clone)", "tap St4ZmVi1Neko(Clone)");
-		Assert.Equal("stg04_bg1_zoom_fish", RA.Sp("St4ZmVi1Neko(Clone)/Emono"));
-		Assert.True(RA.On("St4ZmVi1Doll(Clone)"));
+		Assert.Equal("stg04_bg1_zoom_fish", Rm.Sp("St4ZmVi1Neko(Clone)/Emono"));
+		Assert.True(Rm.On("St4ZmVi1Doll(Clone)"));
 		Assert.Equal(999, RA.Item(3).FrameIndex);
-		Assert.False(RA.Input);
+		Assert.False(Rm.Input);
 		RA.P("wait 0.9");
 		Assert.Null(Game.Find("Emono"));
-		Assert.Equal("stg04_bg1_zoom_cat2", RA.Sp("St4ZmVi1Neko(Clone)"));
+		Assert.Equal("stg04_bg1_zoom_cat2", Rm.Sp("St4ZmVi1Neko(Clone)"));
 		RA.P("wait 0.6");
 		Assert.Null(Game.Find("St4ZmVi1Neko(Clone)"));
-		Assert.True(RA.Input);
+		Assert.True(Rm.Input);
 		RA.P("tap ZmBg", "tap UnderSpace");   // the doll comes back, the cat does not
-		Assert.True(RA.On("St4ZmVi1Doll(Clone)"));
+		Assert.True(Rm.On("St4ZmVi1Doll(Clone)"));
 		Assert.Null(Game.Find("St4ZmVi1Neko(Clone)"));
 		Assert.Empty(Host.Errors);
 	}

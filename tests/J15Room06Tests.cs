@@ -17,11 +17,8 @@ static class RmB
 	/// <summary>From view 1, no close-up open: the room's code, the door, the doorway, the clear screen.</summary>
 	public static void Leave(int no)
 	{
-		Game.Play(Code(no / 10, no % 10, no / 10, no % 10));
-		Game.Play("tap ArrowLeft", "tap Door", "wait 1", "tap View1", "wait 2", "tap GameClear(Clone)", "wait 2");
-		Assert.Equal("clear_" + no.ToString("00"), Rm.Sp("ClearBg"));
-		Assert.Equal(no, PlayerPrefs.GetInt("clearStage"));
-		Assert.Empty(Host.Errors);
+		RA.P(Code(no / 10, no % 10, no / 10, no % 10));
+		RA.Out(no);
 	}
 
 	public static string Line { get { UISprite s = Game.Get<UISprite>("3_Aya/5_Fukidasi"); return s.enabled ? s.spriteName : null; } }

@@ -56,7 +56,6 @@ namespace UnityEngine
 			s.time = 0;
 		}
 
-		public bool IsPlaying(string name) => State(name)?.playing == true;
 
 		internal override void Callback(string name, params object[] args)
 		{
