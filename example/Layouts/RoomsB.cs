@@ -75,7 +75,7 @@ public static partial class RoomsB
 
 	static ClassItemSetting Item(string name, string icon, string zoom, ZT type = ZT.NoZoom, bool fix = false)
 	{
-		return new ClassItemSetting { ItemName = name, IconStrArg = name, stIconSpName = icon, srZoomRePas = "Prefabs/Zoom/" + zoom, ItemZoomType = type, boFixedFlg = fix };
+		return SharedRoom.Item(name, type, "Prefabs/Zoom/" + zoom, fix, icon);
 	}
 
 	static ClassItemSetting Tong() { return Item("Tong", "stg00_itemicon_tong", "St7ZmItemTong"); }
