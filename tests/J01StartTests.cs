@@ -49,7 +49,6 @@ public class J01StartTests
 		info.ReturnIntNowStageNo = 3;
 		Assert.Equal(4, info.ReturnIntNextStageNo);
 		info.ReturnIntNowStageNo = 10;
-		Assert.Equal(10, info.ReturnIntNowStageNo);
 		Assert.Equal(4, info.ReturnIntNextStageNo);
 	}
 }

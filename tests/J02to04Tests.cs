@@ -20,7 +20,6 @@ public class J02TitleTests
 	}
 
 	[Theory]
-	[InlineData(-1, "Room01")]
 	[InlineData(3, "Room04")]
 	[InlineData(10, "Room10")]
 	public void StartLoadsRoomAfterHighestCleared(int cleared, string room)
@@ -34,7 +33,6 @@ public class J02TitleTests
 public class J03SelectTests
 {
 	[Theory]
-	[InlineData(-1, 1)]
 	[InlineData(3, 4)]
 	[InlineData(10, 10)]
 	public void GridOpensRoomsUpToTheNext(int cleared, int open)

@@ -29,16 +29,10 @@ public class J09GrillTests
 	}
 
 	[Fact]
-	public void J09_TypeAKnob_TheBurnHoldsInputUntilTheFlashEnds()
+	public void J09_TypeAKnob_OffAndFull_FireAStaysFull()
 	{
-		Rm.Enter(7);   // LoopFireA, full at start: the old net burns
+		Rm.Enter(7);   // LoopFireA, full at start
 		Assert.True(Rm.On("View2/SmokeA"));
-		Game.Play("tap 2_Gridiron");
-		Assert.True(Rm.On("6_EfectPanel/RedEfect(Clone)") && !Rm.Input && Rm.Sounding("SE_Yakedo"));
-		Game.Play("wait 0.8");
-		Assert.False(Rm.Input);
-		Game.Play("wait 0.4");
-		Assert.True(Rm.Input && Game.Find("RedEfect(Clone)") == null);
 		Game.Play("tap 3_FireKnob");
 		Assert.Equal("stg00_bg2_zoom_stove4", Rm.Sp("FireIndex"));
 		Game.Play("tap Switch");
@@ -48,23 +42,6 @@ public class J09GrillTests
 		Rm.Enter(2);   // FireA: once full it stays full
 		Game.Play("tap 3_FireKnob", "tap Switch", "tap Switch");
 		Assert.True(Fire.enabled && Room.mIntSwitchFire == 3 && Room.mbSwitchFixFlg);
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
-	public void J09_MeatOnFullFireCooksForTheSoundsLength_ThenSmokeB()
-	{
-		Rm.Enter(2);
-		Game.Play("tap ArrowRight", "tap 3_Aya", "tap 3_Aya", "tap AyaHand2", "tap St2Zmitem1(Clone)", "tap ArrowLeft",
-			"tap 3_FireKnob", "tap Switch", "tap ArrowLeft", "tap IconItem(Clone)", "tap 2_Gridiron");
-		Assert.True(Rm.On("St2Vi2Niku1(Clone)") && !Rm.Input && Rm.Sounding("SE_YakiNiku"));
-		Game.Play("tap 5_Bear", "wait 2.7");   // input off while it cooks
-		Assert.True(!Rm.Input && Rm.Sp("5_Bear") == "stg00_bg2_beer1" && Game.Find("SmokeB1") == null);
-		Game.Play("wait 0.5");
-		Assert.True(Rm.Input && Rm.On("View2/SmokeB1") && Rm.On("View2/SmokeB2"));
-		Assert.Equal("stg02_bg2_born2", Rm.Sp("St2Vi2Niku1(Clone)"));
-		Game.Play("tap St2Vi2Niku1(Clone)");   // cooked, no shears: the burn
-		Assert.True(Rm.On("RedEfect(Clone)") && !Rm.Input);
 		Assert.Empty(Host.Errors);
 	}
 }

@@ -42,7 +42,7 @@ public static class RA
 public class J10Room01Tests
 {
 	[Fact]
-	public void J10_Room01_IntroThreeBeerRoundsThenTheCodeLeadsOut()
+	public void J10_Room01_IntroThenHerLinesFollowTheBeerRounds_ThenTheCodeLeadsOut()
 	{
 		RA.Enter(1);
 		Assert.Equal("intro_serif_01", Rm.Sp("St1Intro/3_Aya/5_Fukidasi"));
@@ -53,23 +53,6 @@ public class J10Room01Tests
 		RA.P("tap St1Intro");
 		Assert.Null(Game.Find("St1Intro"));
 		Assert.True(Rm.On("View2"));
-		for (int round = 1; round <= 2; round++)
-			RA.P("tap 5_Bear", "tap 5_Bear", "tap ArrowRight", "tap 3_Aya", "tap AyaHand2", "tap ArrowLeft");
-		RA.P("tap 5_Bear", "tap 5_Bear");
-		Assert.Null(Game.Find("St1ZmBeer(Clone)"));
-		RA.P("tap 5_Bear");
-		Assert.True(Rm.On("St1ZmBeer(Clone)"));
-		RA.P("tap St1ZmBeer(Clone)", "tap ArrowLeft", "tap WallPoster");
-		Assert.True(Rm.On("St1ZmWall(Clone)"));
-		RA.P("tap St1ZmWall(Clone)");
-		RA.CodeAndOut(1);
-	}
-
-	[Fact]
-	public void J10_Room01_HerLinesFollowTheBeerRounds_HerHandRefills()
-	{
-		RA.Enter(1);
-		RA.P("wait 1", "tap St1Intro", "wait 1.1", "tap St1Intro", "wait 1.1", "tap St1Intro", "wait 1.1", "tap St1Intro", "wait 1.1", "tap St1Intro");
 		RA.P("tap ArrowRight", "tap 3_Aya");
 		Assert.Equal("stg01_bg3_fukidashi1", RmB.Line);
 		RA.P("tap 3_Aya");
@@ -97,6 +80,13 @@ public class J10Room01Tests
 		Assert.Equal("stg00_bg3_fukidashi0", RmB.Line);
 		RA.P("tap 3_Aya");
 		Assert.Null(RmB.Line);
-		Assert.Empty(Host.Errors);
+		RA.P("tap ArrowLeft", "tap 5_Bear", "tap 5_Bear");
+		Assert.Null(Game.Find("St1ZmBeer(Clone)"));
+		RA.P("tap 5_Bear");   // the third round's last tap
+		Assert.True(Rm.On("St1ZmBeer(Clone)"));
+		RA.P("tap St1ZmBeer(Clone)", "tap ArrowLeft", "tap WallPoster");
+		Assert.True(Rm.On("St1ZmWall(Clone)"));
+		RA.P("tap St1ZmWall(Clone)");
+		RA.CodeAndOut(1);
 	}
 }

@@ -13,24 +13,10 @@ public class J13Room04Tests
 	static string Line => Rm.On("View1/Fukidasi") ? Rm.Sp("View1/Fukidasi") : null;
 
 	[Fact]
-	public void J13_Room04_FishForTheCat_DollForTheChild_WineThenTheCode()
+	public void J13_Room04_FishForTheCat_DollForTheChildsLines_WineThenTheCode()
 	{
 		RA.Enter(4);
 		Assert.True(Rm.On("View1"));
-		RA.P(ToFise2);
-		Assert.Null(Game.Find("St4Vi2Fise"));
-		Assert.True(RA.Item(3).boGetFlg);
-		RA.P(FeedTheCat);
-		Assert.True(RA.Item(4).boGetFlg);
-		RA.P("tap IconItem(Clone)", "tap Customer", "tap Customer", "tap Customer", "tap Customer", "tap ZmSt4ItemWine(Clone)");
-		Assert.True(RA.Item(5).boGetFlg);
-		RA.CodeAndOut(4);
-	}
-
-	[Fact]
-	public void J13_Room04_TheChildsLinesBeforeAndAfterTheDoll()
-	{
-		RA.Enter(4);
 		RA.P("tap Customer");
 		Assert.Equal("stg04_bg1_fukidashi1", Line);
 		RA.P("tap Customer");
@@ -40,7 +26,10 @@ public class J13Room04Tests
 		RA.P("tap Customer");
 		Assert.Equal("stg04_bg1_fukidashi1", Line);
 		RA.P(ToFise2);
+		Assert.Null(Game.Find("St4Vi2Fise"));
+		Assert.True(RA.Item(3).boGetFlg);
 		RA.P(FeedTheCat);
+		Assert.True(RA.Item(4).boGetFlg);
 		RA.P("tap IconItem(Clone)", "tap Customer");   // the Doll given
 		Assert.Equal("stg04_bg1_fukidashi3", Line);
 		Assert.Equal("stg04_bg1_customer5_4", Rm.Sp("Customer/Kodomo"));
@@ -53,11 +42,12 @@ public class J13Room04Tests
 		Assert.True(Rm.On("ZmSt4ItemWine(Clone)"));
 		RA.P("tap ZmSt4ItemWine(Clone)");
 		Assert.Null(Line);
+		Assert.True(RA.Item(5).boGetFlg);
 		RA.P("tap Customer");
 		Assert.Equal("stg04_bg1_fukidashi3", Line);
 		RA.P("tap Customer");   // the wine is given: the thanks end
 		Assert.Null(Line);
-		Assert.Empty(Host.Errors);
+		RA.CodeAndOut(4);
 	}
 
 	[Fact]

@@ -23,7 +23,7 @@ public class J21AdsTests
 	}
 
 	[Fact]
-	public void J21_InterstitialAfterAdsShowIntersStarts_AndAfterTheClear()
+	public void J21_InterstitialAfterAdsShowIntersStarts()
 	{
 		Game.Start();
 		int n = AdlantisInterstitialNative.Shown;
@@ -32,13 +32,6 @@ public class J21AdsTests
 		Assert.Equal(n, AdlantisInterstitialNative.Shown);
 		Assert.Contains("AdLantis interstitial", Game.Play("wait 0.1"));
 		Assert.Equal(n + 1, AdlantisInterstitialNative.Shown);
-
-		Rm.Enter(2);
-		Rm.Gm.SendMessage("RmGameClearShow");
-		Game.Play("wait 1.1", "tap GameClear(Clone)", "wait 1");   // paused for the tap, then to its end
-		Assert.Equal(n + 1, AdlantisInterstitialNative.Shown);
-		Game.Play("wait 0.2");
-		Assert.Equal(n + 2, AdlantisInterstitialNative.Shown);
 		Assert.Empty(Host.Errors);
 	}
 

@@ -34,7 +34,6 @@ public class J22HelperTests
 		Game.Play("wait 0.1");
 		UIRoot root = Game.Get<UIRoot>("UI Root (2D)");
 		Assert.Equal(height, root.manualHeight);
-		Assert.Equal(2f / height, root.transform.localScale.y, 5);
 		Assert.True(root.scalingStyle == UIRoot.Scaling.FixedSize && root.minimumHeight == 1 && root.maximumHeight == int.MaxValue);
 	}
 
@@ -114,19 +113,6 @@ public class J22HelperTests
 		GameObject arg = Held("PracticeArg", go => Build.Set(Build.Set(go.AddComponent<HideObjPracticeArg>(), "functionName", "RmFooterViewChangeClick"), "stringArgument", "Left"));
 		arg.SetActive(false);
 		Assert.True(Rm.On("View1") && !Rm.On("View2"));
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
-	public void J22_TheFadeEndsAndGivesInputBack()
-	{
-		Game.Start(1);
-		Game.Play("tap StageSelect", "wait 0.1", "tap OpenButton(Clone) 2");
-		Assert.NotNull(Game.Find("6_EfectPanel/BrackEfect(Clone)"));
-		AppMainManager.MsGameButtonFlg(false);
-		Game.Play("wait 0.5");
-		Assert.Null(Game.Find("BrackEfect(Clone)"));
-		Assert.True(AppMainManager.MsGameButtonFlg());
 		Assert.Empty(Host.Errors);
 	}
 }

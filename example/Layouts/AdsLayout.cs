@@ -1,10 +1,11 @@
 using UnityEngine;
 
-/// <summary>The ad scripts and helper scripts, placed where the code shows they act.</summary>
+/// <summary>The UI Root's scaler and the ad scripts, placed where the code shows they act.</summary>
 public static class AdsLayout
 {
-	/// <summary>Called by every scene's build (a room's early, so AdsManager wakes before the room hides the icons): the UI Root fits the screen; the title, the room
-	/// select and the rooms show the ads and hold the Adfurikun object that the back key uses.</summary>
+	/// <summary>Called by every scene's build (a room's early, so AdsManager wakes before the room hides the icons): every UI Root
+	/// gets the scaler (NGUIUtilScalableUIRoot); the title, the room select and the rooms get AdsManager and the Adfurikun object, and for the back key
+	/// AndroidBackBtn (title, room select) or RoomAdController (a room).</summary>
 	public static void Scene(string sceneName, GameObject uiRoot)
 	{
 		uiRoot.AddComponent<NGUIUtilScalableUIRoot>();

@@ -95,7 +95,6 @@ namespace UnityEngine
 		internal int version;
 		float t;
 		public string name { get; internal set; }
-		public float length => clip.length;
 		public float time { get => t; set { t = value; version++; } }
 	}
 

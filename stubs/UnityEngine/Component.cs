@@ -9,7 +9,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public Renderer renderer => GetComponent<Renderer>();
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Component GetComponent(string type) => gameObject.GetComponent(type);

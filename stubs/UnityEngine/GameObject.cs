@@ -15,8 +15,6 @@ namespace UnityEngine
 		internal bool activeSelfField = true, asset, dying, kept;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;

@@ -39,12 +39,9 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform Find(string path) => FindChild(path);
-
 		public Vector3 localPosition { get => lp; set => lp = value; }
 		public Vector3 localScale { get => ls; set => ls = value; }
 		public Quaternion localRotation { get => lr; set => lr = value; }
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 		internal Vector3 lossyScale => p == null ? ls : Vector3.Scale(p.lossyScale, ls);
 

@@ -1,4 +1,5 @@
-// Stand-in for the iTween plug-in: MoveTo and RotateTo, linear over "time", then the oncomplete message.
+// Stand-in for the iTween plug-in: MoveTo and RotateTo in local space (every call in src/ passes "islocal" true),
+// linear over "time", then the oncomplete message.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -7,7 +8,7 @@ public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear }
 
-	bool rotate, local;
+	bool rotate;
 	float time, elapsed;
 	Vector3 from, to;
 	string oncomplete;
@@ -29,7 +30,6 @@ public class iTween : MonoBehaviour
 	{
 		iTween t = target.AddComponent<iTween>();
 		t.rotate = rotate;
-		t.local = Arg(args, "islocal") is bool b && b;
 		object time = Arg(args, "time");
 		t.time = time != null ? Convert.ToSingle(time) : 1f;
 		t.oncomplete = Arg(args, "oncomplete") as string;
@@ -48,23 +48,15 @@ public class iTween : MonoBehaviour
 		t.to = new Vector3(v[0], v[1], v[2]);
 	}
 
-	Vector3 Current()
-	{
-		Transform tr = transform;
-		if (rotate) return local ? tr.localEulerAngles : tr.eulerAngles;
-		return local ? tr.localPosition : tr.position;
-	}
+	Vector3 Current() => rotate ? transform.localEulerAngles : transform.localPosition;
 
 	void Update()
 	{
 		elapsed += Time.deltaTime;
 		float k = time > 0f && elapsed < time ? elapsed / time : 1f;
 		Vector3 v = new Vector3(from.x + (to.x - from.x) * k, from.y + (to.y - from.y) * k, from.z + (to.z - from.z) * k);
-		if (rotate) {
-			if (local) transform.localRotation = Quaternion.Euler(v.x, v.y, v.z);
-			else transform.rotation = Quaternion.Euler(v.x, v.y, v.z);
-		} else if (local) transform.localPosition = v;
-		else transform.position = v;
+		if (rotate) transform.localRotation = Quaternion.Euler(v.x, v.y, v.z);
+		else transform.localPosition = v;
 		if (k < 1f) return;
 		Destroy(this);
 		if (oncomplete != null && oncompletetarget != null)
