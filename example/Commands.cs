@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using UnityEngine;
 
-/// <summary>The typed commands (DESIGN.md, "The start"); tests run the same lines.</summary>
+/// <summary>The typed commands (README, "Play"); tests run the same lines.</summary>
 public static class Commands
 {
 	const string Usage = "commands: tap NAME [N] | drag NAME X Y | wait SECONDS | key Escape|Menu|Home | pause | quit | show";
@@ -38,14 +38,14 @@ public static class Commands
 			if (end == w.Length) n = 1;
 			string name = string.Join(" ", w, 1, end - 1);
 			GameObject go = Match(name, n);
-			if (go == null || !UICamera.Tap(go)) Console.WriteLine("not tappable " + name);
+			Took(name, go, go != null ? UICamera.Tap(go) : null, "not tappable ");
 			Step();
 			return true;
 		}
 		case "drag" when w.Length > 3 && Num(w[w.Length - 2], out x) && Num(w[w.Length - 1], out y): {
 			string name = string.Join(" ", w, 1, w.Length - 3);
 			GameObject go = Match(name, 1);
-			if (go == null || !UICamera.Drag(go, new Vector2(x, y))) Console.WriteLine("not draggable " + name);
+			Took(name, go, go != null ? UICamera.Drag(go, new Vector2(x, y)) : null, "not draggable ");
 			Step();
 			return true;
 		}
@@ -71,6 +71,13 @@ public static class Commands
 		}
 		Console.WriteLine(Usage);
 		return true;
+	}
+
+	/// <summary>Says when nothing took the touch, or when a cover over NAME took it.</summary>
+	static void Took(string name, GameObject go, GameObject hit, string none)
+	{
+		if (hit == null) Console.WriteLine(none + name);
+		else if (hit != go) Console.WriteLine(name + " was under " + hit.name);
 	}
 
 	static bool Num(string s, out float f)

@@ -69,8 +69,10 @@ public class J07ItemsTests
 	{
 		Enter();
 		UISprite bg = Game.Get<UISprite>("ZmBg");
-		Game.Play("tap GetN", "tap ArrowLeft", "tap LockPanel", "tap IconItem(Clone) 1");
-		Assert.True(Rm.On("ZmSt0ItemKey(Clone)") && !Rm.On("ZmVi1Panel(Clone)") && bg.depth == 100);
+		Game.Play("tap GetN", "tap ArrowLeft", "tap LockPanel");
+		Assert.DoesNotContain(" was under ", Game.Play("tap Numbre1_UP", "tap IconItem(Clone) 1"));   // its own button and the footer are in front of ZmBg
+		Assert.True(Rm.Sp("Numbre1_UP") == "panelnumber1" && Rm.On("ZmSt0ItemKey(Clone)") && !Rm.On("ZmVi1Panel(Clone)") && bg.depth == 100);
+		Assert.Contains("Door was under ZmSt0ItemKey(Clone)", Game.Play("tap Door"));   // the room under them is covered
 		Game.Play("tap ZmBg");        // all at once
 		Assert.True(!Rm.On("2_ZoomPanel") && Game.Find("ZmVi1Panel(Clone)") == null && Game.Find("ZmSt0ItemKey(Clone)") == null);
 		Assert.True(bg.depth == 0 && !Chosen(0) && Rm.Sp("ArrowLeft") == "btn_play_arrow_left_off");

@@ -31,7 +31,8 @@ public class J08LockTests
 		Assert.True(Rm.Input && Rm.On("Animation/ClearBg"));
 		Game.Play("wait 1");
 		Assert.Null(Game.Find("ClearButtonS(Clone)"));
-		Game.Play("tap GameClear(Clone)", "wait 1");
+		Assert.Contains("View1 was under GameClear(Clone)", Game.Play("tap View1", "wait 1"));   // the clear screen takes it and goes on
+		Assert.Single(Host.Objects(), o => o.name == "GameClear(Clone)");
 		Assert.Equal(ads, AdlantisInterstitialNative.Shown);
 		Game.Play("wait 0.3");
 		Assert.Equal(ads + 1, AdlantisInterstitialNative.Shown);

@@ -10,11 +10,12 @@ public static class RA
 		Assert.Contains("scene Room0" + no, Rm.Enter(no));
 	}
 
-	/// <summary>Plays lines; every tap must land.</summary>
+	/// <summary>Plays lines; every tap must land on what it names.</summary>
 	public static string P(params string[] lines)
 	{
 		string o = Game.Play(lines);
 		Assert.DoesNotContain("not tappable", o);
+		Assert.DoesNotContain(" was under ", o);
 		return o;
 	}
 
@@ -46,14 +47,18 @@ public class J10Room01Tests
 	{
 		RA.Enter(1);
 		Assert.Equal("intro_serif_01", Rm.Sp("St1Intro/3_Aya/5_Fukidasi"));
+		string covered = Game.Play("tap Hint", "tap ArrowLeft");   // the header and footer are covered while it runs
+		Assert.Contains("Hint was under BoxC", covered);
+		Assert.Contains("ArrowLeft was under BoxC", covered);
+		Assert.True(Rm.On("View2") && !Rm.On("View1"));
 		RA.P("wait 1", "tap St1Intro", "tap St1Intro");   // the second tap falls in the 1 s hold
 		Assert.Equal("intro_serif_02", Rm.Sp("St1Intro/3_Aya/5_Fukidasi"));
 		RA.P("wait 1.1", "tap St1Intro", "wait 1.1", "tap St1Intro", "wait 1.1", "tap St1Intro", "wait 1.1");
 		Assert.Equal("intro_serif_05", Rm.Sp("St1Intro/3_Aya/5_Fukidasi"));
 		RA.P("tap St1Intro");
 		Assert.Null(Game.Find("St1Intro"));
-		Assert.True(Rm.On("View2"));
-		RA.P("tap ArrowRight", "tap 3_Aya");
+		Assert.True(Rm.On("View2") && Game.Find("Header/BoxC") == null);
+		RA.P("tap ArrowRight", "tap 3_Aya");   // the arrows work now
 		Assert.Equal("stg01_bg3_fukidashi1", RmB.Line);
 		RA.P("tap 3_Aya");
 		Assert.Equal("stg01_bg3_fukidashi2", RmB.Line);

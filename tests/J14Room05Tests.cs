@@ -28,6 +28,8 @@ public class J14Room05Tests
 		Assert.True(RA.Item(3).FrameIndex == 0 && !RA.Item(3).boChoiceFlg);
 		RA.P("tap ArrowLeft", "tap ArrowLeft", "tap UnderSpace");
 		Assert.True(Rm.On("St5ZmVi1Sandal(Clone)"));
+		RA.P("tap ZmBg", "tap UnderSpace");   // the sandal went with its close-up: one again
+		Assert.Single(Host.Objects(), o => o.name == "St5ZmVi1Sandal(Clone)");
 		RA.P("tap ZmBg");
 		RA.CodeAndOut(5);
 	}

@@ -27,7 +27,8 @@ public class J19Room10Tests
 		Assert.Equal("stg10_bg1_zoom_panel2", Rm.Sp("Huta"));
 		Game.Play("tap Numbre1_UP");
 		Assert.Equal("panelnumber1", Rm.Sp("Numbre1_UP"));
-		Game.Play("tap ZmVi1Panel(Clone)", "wait 1", "tap ArrowLeft", "tap Door", "wait 1");
+		// The notebook is still the item zoom, so an arrow would bring its close-up back over the door: close all.
+		Game.Play("tap ZmVi1Panel(Clone)", "wait 1", "tap ZmBg", "tap Door", "wait 1");
 	}
 
 	[Fact]

@@ -57,9 +57,10 @@ public static class RoomsA
 			Build.Set(r.Room, "stView1Fukidasi", Enumerable.Range(1, 5).Select(i => "stg04_bg1_fukidashi" + i).ToArray());
 		});
 		foreach (string z in new[] { "ZmSt4ItemFise1", "ZmSt4ItemFise2", "ZmSt4ItemDoll", "ZmSt4ItemWine" }) Zoom(z);
-		Host.RegisterPrefab("Prefabs/Zoom/St4ZmVi1Doll", () => Build.ButtonSprite("St4ZmVi1Doll", null, "RmGetItemZoomStart", str: "Doll"));
+		// The under-space's extras stand with its close-up and go when it closes.
+		Host.RegisterPrefab("Prefabs/Zoom/St4ZmVi1Doll", () => Extra(Build.ButtonSprite("St4ZmVi1Doll", null, "RmGetItemZoomStart", str: "Doll")));
 		Host.RegisterPrefab("Prefabs/Zoom/St4ZmVi1Neko", () => {
-			GameObject go = Build.Sprite("St4ZmVi1Neko", null);
+			GameObject go = Extra(Build.Sprite("St4ZmVi1Neko", null));
 			Build.Button(go, "NekoTouch", targetObj: go);
 			GameObject meow = Build.Sprite("Nakigoe", go, active: false);
 			meow.AddComponent<HideObjAnimeEnd>();
@@ -82,7 +83,14 @@ public static class RoomsA
 		});
 		Zoom("ZmSt5ItemNiku1", "ZoomItemNiku1", null);
 		Zoom("ZmSt5ItemNiku2");
-		Host.RegisterPrefab("Prefabs/Zoom/St5ZmVi1Sandal", () => Build.Sprite("St5ZmVi1Sandal", null));
+		Host.RegisterPrefab("Prefabs/Zoom/St5ZmVi1Sandal", () => Extra(Build.Sprite("St5ZmVi1Sandal", null)));
+	}
+
+	/// <summary>A part a room adds beside the under-space close-up (depth 50): at the close-up's depth, destroyed when hidden.</summary>
+	public static GameObject Extra(GameObject go)
+	{
+		go.AddComponent<HideObjDestroy>();
+		return Build.Depth(go, 51);
 	}
 
 	static ClassItemSetting Item(string name, string zoom, enItemZoomType type = NoZoom, bool fixedFlg = false)

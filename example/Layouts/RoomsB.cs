@@ -15,8 +15,8 @@ public static partial class RoomsB
 			Build.Set(r.Room, "gost6Vi1Denpyou", Pick("Denpyou", r.View1, "Denpyou", false));
 		});
 		Zoom("St6ZmVi1Wall", w => {
-			Build.Set(w.AddComponent<MCSt6ZmKabe>(), "goKey2", Pick("Key2", w, "Key2", false));
-			Build.ButtonSprite("Wall2", w, "Touch", targetObj: w, sprite: "stg06_bg1_zoom_wall1");
+			Build.Set(w.AddComponent<MCSt6ZmKabe>(), "goKey2", Build.Depth(Pick("Key2", w, "Key2", false), 51));
+			Build.Depth(Build.ButtonSprite("Wall2", w, "Touch", targetObj: w, sprite: "stg06_bg1_zoom_wall1"), 51);
 		});
 		Zoom("St6ZmItemKey2");
 		Zoom("St6ZmItemDenpyou");
@@ -50,7 +50,7 @@ public static partial class RoomsB
 			((Room08)r.Room).mIntOmiyageCorrectNumber = new[] { 1, 2, 3, 4 };
 			Build.Set(r.Room, "stView1Fukidasi", Lines("stg08_bg1_fukidashi", 4));
 		});
-		Host.RegisterPrefab("Prefabs/Zoom/St8ZmVi1Osake", () => Pick("St8ZmVi1Osake", null, "Osake"));
+		Host.RegisterPrefab("Prefabs/Zoom/St8ZmVi1Osake", () => RoomsA.Extra(Pick("St8ZmVi1Osake", null, "Osake")));
 		Zoom("St8ZmItemOsake");
 		Zoom("St8ZmMiyage1", m => {
 			m.AddComponent<MiyageZoomOne>();
@@ -66,7 +66,7 @@ public static partial class RoomsB
 		});
 		Zoom("St8ZmMiyage2", m => {
 			m.AddComponent<MiyageZoomTwo>();
-			Build.ButtonSprite("Key", m, "Omiyage2Touch");
+			Build.Depth(Build.ButtonSprite("Key", m, "Omiyage2Touch"), 101);
 		});
 
 		RegisterRoom09();
@@ -118,8 +118,8 @@ public static partial class RoomsB
 	static void Dials(GameObject go)
 	{
 		for (int i = 0; i < 4; i++) {
-			Build.ButtonSprite("Numbre" + (i + 1) + "_UP", go, "LockPanelTouch", targetObj: go, str: "UP", intArg: i, sprite: "miyage_number_0");
-			Build.ButtonSprite("Numbre" + (i + 1) + "_Down", go, "LockPanelTouch", targetObj: go, str: "Down", intArg: i);
+			Build.Depth(Build.ButtonSprite("Numbre" + (i + 1) + "_UP", go, "LockPanelTouch", targetObj: go, str: "UP", intArg: i, sprite: "miyage_number_0"), 101);
+			Build.Depth(Build.ButtonSprite("Numbre" + (i + 1) + "_Down", go, "LockPanelTouch", targetObj: go, str: "Down", intArg: i), 101);
 		}
 	}
 

@@ -26,7 +26,6 @@ public static class Scenes
 		r.scalingStyle = global::UIRoot.Scaling.FixedSize;
 		r.manualHeight = 960;
 		Camera cam = Build.Obj("Camera", root).AddComponent<Camera>();
-		cam.orthographic = true;
 		cam.orthographicSize = 1;
 		return root;
 	}

@@ -73,18 +73,24 @@ public static class SharedRoom
 		Build.Sprite("4_Hand", l.Aya, "stg00_bg3_ayahand");
 		Build.Sprite("5_Fukidasi", l.Aya, "stg00_bg3_fukidashi0");
 
-		// Close-ups: the background's depth tracks the stack; tapping it closes them all.
+		// Close-ups: the background covers the screen; its depth tracks the stack (each close-up one above it,
+		// the close-up's parts at the close-up's depth); tapping it, below the close-ups' point, closes them all.
 		l.ZoomPanel = Build.Obj("2_ZoomPanel", l.Anchor, false);
 		GameObject zmBg = Build.ButtonSprite("ZmBg", l.ZoomPanel, "BaseZoomEnd", str: "ALL", sprite: "zoom_bg");
+		zmBg.transform.localPosition = new Vector3(0, -300, 0);
+		Build.Cover(zmBg, 640, 960, 0, 300);
 
 		l.HeaderFooter = Build.Obj("5_Header&Footer", l.Anchor);
+		// Header and footer stand in front of the close-ups; their covers (BoxC) in front of them until the room starts.
 		l.Footer = Build.Obj("Footer", l.HeaderFooter);
-		Build.Obj("BoxC", l.Footer);
-		GameObject left = Build.ButtonSprite("ArrowLeft", l.Footer, "RmFooterViewChangeClick", str: "Left", sprite: "btn_play_arrow_left");
-		GameObject right = Build.ButtonSprite("ArrowRight", l.Footer, "RmFooterViewChangeClick", str: "Right", sprite: "btn_play_arrow_right");
+		l.Footer.transform.localPosition = new Vector3(0, -440, 0);
+		Build.Cover(Build.Obj("BoxC", l.Footer), 640, 80, 201);
+		GameObject left = Build.Depth(Build.ButtonSprite("ArrowLeft", l.Footer, "RmFooterViewChangeClick", str: "Left", sprite: "btn_play_arrow_left"), 200);
+		GameObject right = Build.Depth(Build.ButtonSprite("ArrowRight", l.Footer, "RmFooterViewChangeClick", str: "Right", sprite: "btn_play_arrow_right"), 200);
 		GameObject header = Build.Obj("Header", l.HeaderFooter);
-		Build.Obj("BoxC", header);
-		Build.ButtonSprite("Hint", header, "HintClick", AppButtonManager.enumTargetType.AppManager, sprite: "btn_play_hint");
+		header.transform.localPosition = new Vector3(0, 440, 0);
+		Build.Cover(Build.Obj("BoxC", header), 640, 80, 201);
+		Build.Depth(Build.ButtonSprite("Hint", header, "HintClick", AppButtonManager.enumTargetType.AppManager, sprite: "btn_play_hint"), 200);
 
 		l.EffectPanel = Build.Obj("6_EfectPanel", l.Anchor);
 		if (no == 1) Intro(l.Anchor);
@@ -159,6 +165,7 @@ public static class SharedRoom
 	{
 		GameObject intro = Build.Sprite("St1Intro", anchor, "intro_bg");
 		Build.Button(intro, "IntroAyaSerifuClick", targetObj: intro);
+		Build.Cover(intro, 640, 960, 10);
 		GameObject aya = Build.Sprite("3_Aya", intro, "intro_aya");
 		Build.Sprite("4_face", aya, "stg00_bg3_ayaface1");
 		Build.Sprite("5_Fukidasi", aya, "intro_serif_01");

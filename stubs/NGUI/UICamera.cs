@@ -6,12 +6,38 @@ public class UICamera : MonoBehaviour
 	public static Vector2 lastTouchPosition;
 	public static Camera currentCamera;
 
-	/// <summary>A touch reaches go only when it is active and has an enabled collider.</summary>
-	static bool Touchable(GameObject go)
+	/// <summary>go's collider when go is active and its collider enabled; else null.</summary>
+	static BoxCollider Touchable(GameObject go)
 	{
-		if (go == null || !go.activeInHierarchy) return false;
-		Collider c = go.GetComponent<Collider>();
-		return c != null && c.enabled;
+		if (go == null || !go.activeInHierarchy) return null;
+		BoxCollider c = go.GetComponent<BoxCollider>();
+		return c != null && c.enabled ? c : null;
+	}
+
+	/// <summary>What a finger at go's point touches: the frontmost enabled collider whose box holds the point,
+	/// by its widget's depth (0 without one); go itself among equals. Null when go can't be touched.</summary>
+	static GameObject Hit(GameObject go)
+	{
+		if (Touchable(go) == null) return null;
+		Vector3 point = go.transform.position;
+		GameObject hit = go;
+		int front = Depth(go);
+		foreach (GameObject o in Host.Objects()) {
+			BoxCollider box = Touchable(o);
+			if (box == null || Depth(o) <= front) continue;
+			Vector3 local = o.transform.InverseTransformPoint(point) - box.center;
+			if (System.Math.Abs(local.x) <= box.size.x / 2 && System.Math.Abs(local.y) <= box.size.y / 2) {
+				hit = o;
+				front = Depth(o);
+			}
+		}
+		return hit;
+	}
+
+	static int Depth(GameObject go)
+	{
+		UIWidget w = go.GetComponent<UIWidget>();
+		return w != null ? w.depth : 0;
 	}
 
 	static void Notify(GameObject go, string message, object arg)
@@ -19,34 +45,38 @@ public class UICamera : MonoBehaviour
 		if (go != null && go.activeInHierarchy) go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
-	static Vector2 Press(GameObject go)
+	static Vector2 Press(GameObject go, Vector3 point)
 	{
 		currentCamera = null;
 		foreach (GameObject o in Host.Objects()) {
 			Camera cam = o.GetComponent<Camera>();
 			if (cam != null && cam.enabled && o.activeInHierarchy) { currentCamera = cam; break; }
 		}
-		lastTouchPosition = currentCamera != null ? (Vector2)currentCamera.WorldToScreenPoint(go.transform.position) : Vector2.zero;
+		lastTouchPosition = currentCamera != null ? (Vector2)currentCamera.WorldToScreenPoint(point) : Vector2.zero;
 		Notify(go, "OnPress", true);
 		return lastTouchPosition;
 	}
 
-	public static bool Tap(GameObject go)
+	/// <summary>A tap at go's point; returns the object that took it (a cover over go takes it), or null.</summary>
+	public static GameObject Tap(GameObject go)
 	{
-		if (!Touchable(go)) return false;
-		Press(go);
-		Notify(go, "OnPress", false);
-		Notify(go, "OnClick", null);
-		return true;
+		GameObject hit = Hit(go);
+		if (hit == null) return null;
+		Press(hit, go.transform.position);
+		Notify(hit, "OnPress", false);
+		Notify(hit, "OnClick", null);
+		return hit;
 	}
 
-	public static bool Drag(GameObject go, Vector2 screen)
+	/// <summary>A drag from go's point to a screen point; returns the object that took it, or null.</summary>
+	public static GameObject Drag(GameObject go, Vector2 screen)
 	{
-		if (!Touchable(go)) return false;
-		Vector2 start = Press(go);
+		GameObject hit = Hit(go);
+		if (hit == null) return null;
+		Vector2 start = Press(hit, go.transform.position);
 		lastTouchPosition = screen;
-		Notify(go, "OnDrag", screen - start);
-		Notify(go, "OnPress", false);
-		return true;
+		Notify(hit, "OnDrag", screen - start);
+		Notify(hit, "OnPress", false);
+		return hit;
 	}
 }

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic;
 		public float orthographicSize = 5;
 
 		float UnitsPerPixel => 2 * orthographicSize / Screen.height;
@@ -27,7 +26,12 @@ namespace UnityEngine
 
 	public class Collider : Behaviour { }
 
-	public class BoxCollider : Collider { }
+	/// <summary>A box in the object's own units: center and size, 1 x 1 x 1 by default as in Unity.</summary>
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = Vector3.one;
+	}
 
 	public class Material : Object
 	{
