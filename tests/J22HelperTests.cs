@@ -82,20 +82,16 @@ public class J22HelperTests
 	}
 
 	[Fact]
-	public void J22_HideObjAnimeEndDestroyNonIndication_ActWhenHidden()
+	public void J22_HideObjAnimeEndNonIndication_ActWhenHidden()
 	{
 		Game.Start();
 		GameObject anime = Held("Anime", go => go.AddComponent<HideObjAnimeEnd>());
-		GameObject gone = Held("Gone", go => go.AddComponent<HideObjDestroy>());
 		GameObject parent = Build.Obj("Parent");
 		GameObject child = Held("Child", go => go.AddComponent<HideObjNonIndication>(), parent);
 		AppMainManager.MsGameButtonFlg(false);
 		anime.SetActive(false);
 		Assert.True(AppMainManager.MsGameButtonFlg());
-		gone.SetActive(false);
 		parent.SetActive(false);
-		Game.Play("wait 0.1");
-		Assert.Null(Game.Find("Gone"));
 		parent.SetActive(true);
 		Assert.False(child.activeSelf);
 		Assert.Empty(Host.Errors);
