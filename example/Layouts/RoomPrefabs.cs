@@ -5,7 +5,7 @@ public static class RoomPrefabs
 {
 	public static void Register()
 	{
-		Host.RegisterPrefab("Prefabs/Room/IconItem", () => Build.Depth(Build.ButtonSprite("IconItem", null, string.Empty, active: false), 200));
+		Host.RegisterPrefab("Prefabs/Room/IconItem", () => Build.ButtonSprite("IconItem", null, string.Empty, active: false, depth: 200));
 		Host.RegisterPrefab("Prefabs/Room/IconSelectBg", () => Build.Sprite("IconSelectBg", null, "icon_select"));
 		foreach (string s in new[] { "SmokeA", "SmokeB1", "SmokeB2" })
 			Host.RegisterPrefab("Prefabs/Efect/" + s, () => Build.Sprite(s, null, "stg00_bg2_" + s.ToLower()));
@@ -17,7 +17,7 @@ public static class RoomPrefabs
 			MCZmVi2FireKnob mc = k.AddComponent<MCZmVi2FireKnob>();
 			mc.SE_Tenka = Build.Clip("SE_Tenka", 0.5f);
 			mc.SE_TenkaGo = Build.Clip("SE_TenkaGo", 0.5f);
-			Build.Depth(Build.ButtonSprite("Switch", k, "SetFireKnob", targetObj: k, str: "TypeB", sprite: "stg00_bg2_zoom_switch"), 51);
+			Build.ButtonSprite("Switch", k, "SetFireKnob", targetObj: k, str: "TypeB", sprite: "stg00_bg2_zoom_switch", depth: 51);
 			Build.Sprite("FireIndex", k, "stg00_bg2_zoom_stove3");
 			return k;
 		});
@@ -41,9 +41,9 @@ public static class RoomPrefabs
 		Host.RegisterPrefab("Prefabs/Room/GameClear", GameClear);
 		Host.RegisterPrefab("Prefabs/Room/ClearButtonS", () => {
 			GameObject b = Build.Obj("ClearButtonS");
-			Build.Depth(Build.ButtonSprite("NextButton", b, "AppLoadNextStage", AppButtonManager.enumTargetType.AppManager, sprite: "btn_clear_next"), 300);
-			Build.Depth(Build.ButtonSprite("TitleButton", b, "AppLoadTitleSoundStop", AppButtonManager.enumTargetType.AppManager, sprite: "btn_clear_title"), 300);
-			Build.Depth(Build.ButtonSprite("RetryButton", b, "AppLoadReStart", AppButtonManager.enumTargetType.AppManager, sprite: "btn_clear_retry"), 300);
+			Build.ButtonSprite("NextButton", b, "AppLoadNextStage", AppButtonManager.enumTargetType.AppManager, sprite: "btn_clear_next", depth: 300);
+			Build.ButtonSprite("TitleButton", b, "AppLoadTitleSoundStop", AppButtonManager.enumTargetType.AppManager, sprite: "btn_clear_title", depth: 300);
+			Build.ButtonSprite("RetryButton", b, "AppLoadReStart", AppButtonManager.enumTargetType.AppManager, sprite: "btn_clear_retry", depth: 300);
 			return b;
 		});
 	}
@@ -59,8 +59,8 @@ public static class RoomPrefabs
 		mc.SE_KeySet = Build.Clip("SE_KeySet", 0.5f);
 		Build.Button(p, "LockPanelTouch", targetObj: p, str: "KeyLock", intArg: 0);
 		for (int i = 0; i < 4; i++) {
-			Build.Depth(Build.ButtonSprite("Numbre" + (i + 1) + "_UP", p, "LockPanelTouch", targetObj: p, str: "UP", intArg: i, sprite: "panelnumber0"), 51);
-			Build.Depth(Build.ButtonSprite("Numbre" + (i + 1) + "_Down", p, "LockPanelTouch", targetObj: p, str: "Down", intArg: i, sprite: "panel_down"), 51);
+			Build.ButtonSprite("Numbre" + (i + 1) + "_UP", p, "LockPanelTouch", targetObj: p, str: "UP", intArg: i, sprite: "panelnumber0", depth: 51);
+			Build.ButtonSprite("Numbre" + (i + 1) + "_Down", p, "LockPanelTouch", targetObj: p, str: "Down", intArg: i, sprite: "panel_down", depth: 51);
 		}
 		Build.Sprite("Lamp", p, "stg00_bg1_zoom_panel2");
 		Build.Set(mc, "goKeyObj", Build.Sprite("Key", p, "stg00_bg1_zoom_key", active: false));

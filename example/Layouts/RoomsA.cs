@@ -90,7 +90,8 @@ public static class RoomsA
 	public static GameObject Extra(GameObject go)
 	{
 		go.AddComponent<HideObjDestroy>();
-		return Build.Depth(go, 51);
+		go.GetComponent<UISprite>().depth = 51;
+		return go;
 	}
 
 	static ClassItemSetting Item(string name, string zoom, enItemZoomType type = NoZoom, bool fixedFlg = false)

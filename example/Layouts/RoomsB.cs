@@ -15,8 +15,8 @@ public static partial class RoomsB
 			Build.Set(r.Room, "gost6Vi1Denpyou", Pick("Denpyou", r.View1, "Denpyou", false));
 		});
 		Zoom("St6ZmVi1Wall", w => {
-			Build.Set(w.AddComponent<MCSt6ZmKabe>(), "goKey2", Build.Depth(Pick("Key2", w, "Key2", false), 51));
-			Build.Depth(Build.ButtonSprite("Wall2", w, "Touch", targetObj: w, sprite: "stg06_bg1_zoom_wall1"), 51);
+			Build.Set(w.AddComponent<MCSt6ZmKabe>(), "goKey2", Pick("Key2", w, "Key2", false, 51));
+			Build.ButtonSprite("Wall2", w, "Touch", targetObj: w, sprite: "stg06_bg1_zoom_wall1", depth: 51);
 		});
 		Zoom("St6ZmItemKey2");
 		Zoom("St6ZmItemDenpyou");
@@ -66,7 +66,7 @@ public static partial class RoomsB
 		});
 		Zoom("St8ZmMiyage2", m => {
 			m.AddComponent<MiyageZoomTwo>();
-			Build.Depth(Build.ButtonSprite("Key", m, "Omiyage2Touch"), 101);
+			Build.ButtonSprite("Key", m, "Omiyage2Touch", depth: 101);
 		});
 
 		RegisterRoom09();
@@ -91,9 +91,9 @@ public static partial class RoomsB
 	}
 
 	/// <summary>A sprite whose tap opens the item's pick-up close-up.</summary>
-	static GameObject Pick(string name, GameObject parent, string item, bool active = true)
+	static GameObject Pick(string name, GameObject parent, string item, bool active = true, int depth = 0)
 	{
-		return Build.ButtonSprite(name, parent, "RmGetItemZoomStart", str: item, active: active);
+		return Build.ButtonSprite(name, parent, "RmGetItemZoomStart", str: item, active: active, depth: depth);
 	}
 
 	/// <summary>A close-up prefab: a sprite with a button (its function set by the zoom when it is a pick-up).</summary>
@@ -118,8 +118,8 @@ public static partial class RoomsB
 	static void Dials(GameObject go)
 	{
 		for (int i = 0; i < 4; i++) {
-			Build.Depth(Build.ButtonSprite("Numbre" + (i + 1) + "_UP", go, "LockPanelTouch", targetObj: go, str: "UP", intArg: i, sprite: "miyage_number_0"), 101);
-			Build.Depth(Build.ButtonSprite("Numbre" + (i + 1) + "_Down", go, "LockPanelTouch", targetObj: go, str: "Down", intArg: i), 101);
+			Build.ButtonSprite("Numbre" + (i + 1) + "_UP", go, "LockPanelTouch", targetObj: go, str: "UP", intArg: i, sprite: "miyage_number_0", depth: 101);
+			Build.ButtonSprite("Numbre" + (i + 1) + "_Down", go, "LockPanelTouch", targetObj: go, str: "Down", intArg: i, depth: 101);
 		}
 	}
 

@@ -33,8 +33,8 @@ public static partial class RoomsB
 			mc.SE_NG = Build.Clip("SE_NG", 0.5f);
 			GameObject[] screens = new GameObject[5];
 			for (int i = 0; i < 5; i++) screens[i] = Build.Sprite("Screen" + (i + 1), ph, null, 0, false);
-			Build.Depth(Build.ButtonSprite("Power", screens[0], "PowerButton", targetObj: ph), 101);
-			for (int i = 0; i < 10; i++) Build.Depth(Build.ButtonSprite("Num" + i, screens[1], "InputPhonePanel", targetObj: ph, str: i.ToString()), 101);
+			Build.ButtonSprite("Power", screens[0], "PowerButton", targetObj: ph, depth: 101);
+			for (int i = 0; i < 10; i++) Build.ButtonSprite("Num" + i, screens[1], "InputPhonePanel", targetObj: ph, str: i.ToString(), depth: 101);
 			GameObject[] digits = new GameObject[4];
 			for (int i = 0; i < 4; i++) digits[i] = Build.Sprite("Number" + (i + 1), screens[1], null, 0, false);
 			Build.Set(mc, "goPhoneS", screens);
@@ -70,7 +70,7 @@ public static partial class RoomsB
 		Zoom("St10ZmNoteBook", nb => {
 			MCZmNoteBook mc = nb.AddComponent<MCZmNoteBook>();
 			mc.SE_Mekuru = Build.Clip("SE_Mekuru", 0.3f);
-			Build.Set(mc, "goKey", Build.Depth(Pick("Key", nb, "Key", false), 101));
+			Build.Set(mc, "goKey", Pick("Key", nb, "Key", false, 101));
 			Build.Set(mc, "goMoji", Build.Sprite("Moji", nb, null, 0, false));
 			Build.Set(mc, "goPage", Build.Sprite("Page", nb, null, 0, false));
 		}, "NoteAnime", "stg10_item_notebook1", true);

@@ -85,12 +85,12 @@ public static class SharedRoom
 		l.Footer = Build.Obj("Footer", l.HeaderFooter);
 		l.Footer.transform.localPosition = new Vector3(0, -440, 0);
 		Build.Cover(Build.Obj("BoxC", l.Footer), 640, 80, 201);
-		GameObject left = Build.Depth(Build.ButtonSprite("ArrowLeft", l.Footer, "RmFooterViewChangeClick", str: "Left", sprite: "btn_play_arrow_left"), 200);
-		GameObject right = Build.Depth(Build.ButtonSprite("ArrowRight", l.Footer, "RmFooterViewChangeClick", str: "Right", sprite: "btn_play_arrow_right"), 200);
+		GameObject left = Build.ButtonSprite("ArrowLeft", l.Footer, "RmFooterViewChangeClick", str: "Left", sprite: "btn_play_arrow_left", depth: 200);
+		GameObject right = Build.ButtonSprite("ArrowRight", l.Footer, "RmFooterViewChangeClick", str: "Right", sprite: "btn_play_arrow_right", depth: 200);
 		GameObject header = Build.Obj("Header", l.HeaderFooter);
 		header.transform.localPosition = new Vector3(0, 440, 0);
 		Build.Cover(Build.Obj("BoxC", header), 640, 80, 201);
-		Build.Depth(Build.ButtonSprite("Hint", header, "HintClick", AppButtonManager.enumTargetType.AppManager, sprite: "btn_play_hint"), 200);
+		Build.ButtonSprite("Hint", header, "HintClick", AppButtonManager.enumTargetType.AppManager, sprite: "btn_play_hint", depth: 200);
 
 		l.EffectPanel = Build.Obj("6_EfectPanel", l.Anchor);
 		if (no == 1) Intro(l.Anchor);

@@ -24,11 +24,13 @@ public class UICamera : MonoBehaviour
 		int front = Depth(go);
 		foreach (GameObject o in Host.Objects()) {
 			BoxCollider box = Touchable(o);
-			if (box == null || Depth(o) <= front) continue;
+			if (box == null) continue;
+			int depth = Depth(o);
+			if (depth <= front) continue;
 			Vector3 local = o.transform.InverseTransformPoint(point) - box.center;
 			if (System.Math.Abs(local.x) <= box.size.x / 2 && System.Math.Abs(local.y) <= box.size.y / 2) {
 				hit = o;
-				front = Depth(o);
+				front = depth;
 			}
 		}
 		return hit;
