@@ -442,13 +442,19 @@ public class ItemManager : MonoBehaviour
 					goZoomPanelObj.SetActive(false);
 					GCgm.FooterBtnZoomOut();
 					Resources.UnloadUnusedAssets();
+					if(LiZmDepth.Count != 0)
+					{
+						// The last layer closed: the background takes back the depth saved when it opened.
+						uisZmBg.depth = LiZmDepth.Last();
+						LiZmDepth.RemoveAt(LiZmDepth.Count-1);
+					}
 				}else{
 					// Going back one layer shows the previous overlay again and restores the
 					// background depth that was pushed when that layer opened.
 					LiZmObj.Last().SetActive(true);		//一つ前のレイヤーを再稼働
 					uisZmBg.depth = LiZmDepth.Last();
-					LiZmDepth[LiZmObj.Count-1] = 0;
-					LiZmDepth.RemoveAt(LiZmObj.Count-1);	//深度情報の削除
+					LiZmDepth[LiZmDepth.Count-1] = 0;
+					LiZmDepth.RemoveAt(LiZmDepth.Count-1);	//深度情報の削除
 				}
 				break;
 			case "Solo":
@@ -468,11 +474,17 @@ public class ItemManager : MonoBehaviour
 						goZoomPanelObj.SetActive(false);
 						GCgm.FooterBtnZoomOut();
 						Resources.UnloadUnusedAssets();
+						if(LiZmDepth.Count != 0)
+						{
+							// The last layer closed: the background takes back the depth saved when it opened.
+							uisZmBg.depth = LiZmDepth.Last();
+							LiZmDepth.RemoveAt(LiZmDepth.Count-1);
+						}
 					}else{
 						LiZmObj.Last().SetActive(true);		//一つ前のレイヤーを再稼働
 						uisZmBg.depth = LiZmDepth.Last();
-						LiZmDepth[LiZmObj.Count-1] = 0;
-						LiZmDepth.RemoveAt(LiZmObj.Count-1);	//深度情報の削除
+						LiZmDepth[LiZmDepth.Count-1] = 0;
+						LiZmDepth.RemoveAt(LiZmDepth.Count-1);	//深度情報の削除
 					}
 				}
 				break;

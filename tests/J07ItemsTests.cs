@@ -79,7 +79,7 @@ public class J07ItemsTests
 		Game.Play("tap LockPanel", "tap IconItem(Clone) 1", "tap ArrowLeft");   // one by one: the lock panel is back
 		Assert.True(Rm.On("ZmVi1Panel(Clone)") && Game.Find("ZmSt0ItemKey(Clone)") == null && bg.depth == 50 && !Chosen(0));
 		Game.Play("tap ArrowLeft");
-		Assert.True(!Rm.On("2_ZoomPanel") && Rm.On("View1") && Game.Find("ZmVi1Panel(Clone)") == null);
+		Assert.True(!Rm.On("2_ZoomPanel") && Rm.On("View1") && Game.Find("ZmVi1Panel(Clone)") == null && bg.depth == 0);
 		Assert.Empty(Host.Errors);
 	}
 }

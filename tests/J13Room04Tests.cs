@@ -8,7 +8,7 @@ public class J13Room04Tests
 		"tap AyaHand2", "tap ZmSt4ItemFise1(Clone)", "tap ArrowLeft", "tap 3_FireKnob", "tap Switch", "tap ZmBg", "tap IconItem(Clone)",
 		"tap 2_Gridiron", "wait 3.2", "tap St4Vi2Fise", "tap ZmSt4ItemFise2(Clone)", "tap ArrowLeft" };
 	static readonly string[] FeedTheCat = { "tap UnderSpace", "tap IconItem(Clone)", "tap St4ZmVi1Neko(Clone)", "wait 1.5",
-		"tap St4ZmVi1Doll(Clone)", "tap ZmSt4ItemDoll(Clone)", "tap ZmBg" };
+		"tap St4ZmVi1Doll(Clone)", "tap ZmSt4ItemDoll(Clone)", "tap ArrowLeft" };
 
 	static string Line => Rm.On("View1/Fukidasi") ? Rm.Sp("View1/Fukidasi") : null;
 
@@ -30,6 +30,7 @@ public class J13Room04Tests
 		Assert.True(RA.Item(3).boGetFlg);
 		RA.P(FeedTheCat);
 		Assert.True(RA.Item(4).boGetFlg);
+		Assert.Equal(0, Game.Get<UISprite>("ZmBg").depth);   // the doll's zoom taken, the under-space closed: the background's first depth again
 		RA.P("tap IconItem(Clone)", "tap Customer");   // the Doll given
 		Assert.Equal("stg04_bg1_fukidashi3", Line);
 		Assert.Equal("stg04_bg1_customer5_4", Rm.Sp("Customer/Kodomo"));
