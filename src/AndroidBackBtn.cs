@@ -4,9 +4,8 @@ public class AndroidBackBtn : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// GetKey stays true every frame while held, so the ad call repeats until the key is
-		// released.
-		if(Input.GetKey(KeyCode.Home) || Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.Menu))
+		// GetKeyDown is true only on the frame the key goes down: one ad call a press.
+		if(Input.GetKeyDown(KeyCode.Home) || Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Menu))
 		{
 			GameObject obFurikun = GameObject.Find("AdfurikunUtility");
 			if (null != obFurikun)

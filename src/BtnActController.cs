@@ -86,10 +86,12 @@ public class BtnActController : MonoBehaviour {
 		Debug.Log("[Button] callAppliPromotion");
 #if UNITY_IPHONE
 #else
-		AndroidJavaClass clsWallPlugin = new AndroidJavaClass("com.amoad.amoadsdk.unity.WallPlugin");
-		AndroidJavaClass clsUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject objActivity = clsUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-		clsWallPlugin.CallStatic("showWall", objActivity);
+		using(AndroidJavaClass clsWallPlugin = new AndroidJavaClass("com.amoad.amoadsdk.unity.WallPlugin"))
+		using(AndroidJavaClass clsUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject objActivity = clsUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+		{
+			clsWallPlugin.CallStatic("showWall", objActivity);
+		}
 #endif
 		
 	}

@@ -500,6 +500,8 @@ public class ItemManager : MonoBehaviour
 				
 				BaseZmObjDelete("ALL");
 				ZoomCount=0;
+				// No item zoom is left open, so the next close does not go through an item's click.
+				StTempZoomItemType = string.Empty;
 				goZoomPanelObj.SetActive(false);
 				for(int i = 0; i < ITEM_COUNT_MAX; i++)
 				{

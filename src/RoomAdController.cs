@@ -16,10 +16,9 @@ public class RoomAdController : MonoBehaviour {
 	
 	void Update () {
 		//Android用：端末の「バック・メニュー・Homeキー」を通知
-		if( Input.GetKey (KeyCode.Escape) || Input.GetKey (KeyCode.Menu) || 
-		   Input.GetKey (KeyCode.Home) ){
-			// Input.GetKey is true on every frame the key is held, so this call repeats for as
-			// long as the key stays down.
+		if( Input.GetKeyDown (KeyCode.Escape) || Input.GetKeyDown (KeyCode.Menu) || 
+		   Input.GetKeyDown (KeyCode.Home) ){
+			// Input.GetKeyDown is true only on the frame the key goes down: one dialog a press.
 			Aid.showDialog();	//ゲーム終了時の広告再生
 		}
 	}

@@ -27,8 +27,8 @@ public class J19Room10Tests
 		Assert.Equal("stg10_bg1_zoom_panel2", Rm.Sp("Huta"));
 		Game.Play("tap Numbre1_UP");
 		Assert.Equal("panelnumber1", Rm.Sp("Numbre1_UP"));
-		// The notebook is still the item zoom, so an arrow would bring its close-up back over the door: close all.
-		Game.Play("tap ZmVi1Panel(Clone)", "wait 1", "tap ZmBg", "tap Door", "wait 1");
+		// The key's zoom closed the notebook's with all the others: the arrow closes the lid's close-up alone.
+		Assert.DoesNotContain(" was under ", Game.Play("tap ZmVi1Panel(Clone)", "wait 1", "tap ArrowLeft", "tap Door", "wait 1"));
 	}
 
 	[Fact]

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected readonly string className;
 
@@ -21,6 +21,9 @@ namespace UnityEngine
 		}
 
 		public override string ToString() { return className; }
+
+		// No Java object stands behind the wrapper here, so there is nothing to release.
+		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -80,7 +80,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>(), next = new HashSet<KeyCode>();
-		public static bool GetKey(KeyCode key) => keys.Contains(key);
+		// A key is held for one frame here, so it goes down on the frame it is held.
+		public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 	}
 
 	public static class Screen
