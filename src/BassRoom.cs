@@ -210,7 +210,7 @@ public class BassRoom : MonoBehaviour
 	//--------------------------ゲームクリア表示 --------------------------//
 	protected virtual void RmGameClearShow(){
 		//Instantiate
-		GameObject gameClear = (GameObject)Instantiate (Resources.Load("Prefabs/Room/GameClear")) as GameObject;
+		GameObject gameClear = Instantiate (Resources.Load("Prefabs/Room/GameClear")) as GameObject;
 		gameClear.transform.parent = GCgm.goPanelEfectS.transform;
 		gameClear.transform.localPosition = new Vector3 (0f, 0f, 0f);	//再センター合わせ
 		gameClear.transform.localScale = new Vector3 (1f, 1f, 1f);		//スケールを戻す

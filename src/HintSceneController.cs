@@ -24,7 +24,7 @@ public class HintSceneController : MonoBehaviour {
 		GCaudiomanager = GameObject.FindGameObjectWithTag("AppManager").GetComponent<AudioManager>();
 		GCgameinfo = GameObject.FindGameObjectWithTag("AppManager").GetComponent<GameinfoScript>();
 
-		UisHint = goHint.GetComponent<UISprite>() as UISprite;
+		UisHint = goHint.GetComponent<UISprite>();
 		HintIndex = GCgameinfo.ReturnIntNowStageNo;
 	}
 

@@ -66,7 +66,7 @@ public class MCEndAnime : MonoBehaviour
 			return;
 		}
 		bStopFlg++;
-		InstButtonSObj = (GameObject)Resources.Load ("Prefabs/Room/ClearButtonS") as GameObject;
+		InstButtonSObj = Resources.Load ("Prefabs/Room/ClearButtonS") as GameObject;
 		// From now on the button on this object calls ViewSwitch instead of the earlier handler.
 		ApButn.functionName = "ViewSwitch";
 		AppMainManager.MsGameButtonFlg(true);
@@ -80,7 +80,7 @@ public class MCEndAnime : MonoBehaviour
 		// Alternates between spawning the ClearButtonS overlay and destroying it, found by its
 		// "(Clone)" name.
 		if (bViewtype) {
-			GameObject go = (GameObject)Instantiate (InstButtonSObj) as GameObject;
+			GameObject go = Instantiate (InstButtonSObj) as GameObject;
 			go.transform.parent = gameObject.transform;
 			go.transform.localPosition = new Vector3 (0f, 0f, 0f);	//再センター合わせ
 			go.transform.localScale = new Vector3 (1f, 1f, 1f);		//スケールを戻す

@@ -29,7 +29,7 @@ public class MCSmoke : MonoBehaviour
 	/// Objects the instance start.
 	/// </summary>
 	private void ObjectInstanceStart (int Index){
-		GameObject go = (GameObject)Instantiate (C_Smoke[Index].PrefabObject) as GameObject;
+		GameObject go = Instantiate (C_Smoke[Index].PrefabObject) as GameObject;
 		go.transform.parent = goParentObj.transform;
 		go.transform.localPosition = C_Smoke[Index].v3Pos;		//再センター合わせ
 		go.transform.localScale = new Vector3 (1f, 1f, 1f);		//スケールを戻す

@@ -11,7 +11,7 @@ public class MCSt10OutroMini : MonoBehaviour {
 	
 	void Awake() {
 
-		MCOutro = GameObject.FindGameObjectWithTag("GameManager").gameObject.GetComponent<MCSt10Outro>() as MCSt10Outro;
+		MCOutro = GameObject.FindGameObjectWithTag("GameManager").gameObject.GetComponent<MCSt10Outro>();
 
 	}
 

@@ -36,7 +36,7 @@ public class MCZmNoteBook : MonoBehaviour {
 	void Start () {
 		AbmPhone = GetComponent<AppButtonManager>();
 		
-		BRc = GameObject.FindGameObjectWithTag("GameManager").gameObject.GetComponent<Room10>() as Room10;
+		BRc = GameObject.FindGameObjectWithTag("GameManager").gameObject.GetComponent<Room10>();
 
 		uisNoteBook = GetComponent<UISprite>();
 

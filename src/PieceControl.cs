@@ -61,9 +61,9 @@ public class PieceControl : MonoBehaviour
 
       //スクリーン座標からワールド座標を求める
       Vector3 v3   //指先座標 
-          = (Vector3)UICamera
+          = UICamera
           .currentCamera
-          .ScreenToWorldPoint((Vector3)v2);
+          .ScreenToWorldPoint(v2);
 
       Vector3 v3LocalPos
           = ParentObj.transform
