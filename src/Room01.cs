@@ -32,7 +32,7 @@ public class Room01 : BassRoom
 	protected override void View1ZoomWallPoster()
 	{
 		GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
-		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St1ZmWall",50,string.Empty,string.Empty);
+		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St1ZmWall",intObjZoomDepth,string.Empty,string.Empty);
 	}
 	protected override void View2Bear ()
 	{
@@ -72,7 +72,7 @@ public class Room01 : BassRoom
 			break;
 			case 3:
 				GCgm.GCaudiomanager.PlaySE (GCgm.SE_ItemAct);
-				GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St1ZmBeer",50,string.Empty,string.Empty);
+				GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St1ZmBeer",intObjZoomDepth,string.Empty,string.Empty);
 			break;
 		}
 

@@ -264,7 +264,7 @@ public class Room04 : BassRoom {
 	/// <summary>更衣室View1アイテムタップ</summary>
 	protected override void View1ZoomUnderSpace() {
 		GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
-		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", 50, string.Empty, string.Empty);
+		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", intObjZoomDepth, string.Empty, string.Empty);
 
 		// The extra close-up parts are added after BaseZoomStart so they are created under the
 		// zoom panel that has just opened.

@@ -128,7 +128,7 @@ public class Room05 : BassRoom {
 	/// <summary>更衣室View1アイテムタップ</summary>
 	protected override void View1ZoomUnderSpace() {
 		GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
-		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", 50, string.Empty, string.Empty);
+		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", intObjZoomDepth, string.Empty, string.Empty);
 		// The sandal close-up is added on every visit to the under space, with no flag to hold it
 		// back.
 		GCgm.ObjectInstanceStart("Prefabs/Zoom/St5ZmVi1Sandal", GCgm.goPanelZoom.transform);

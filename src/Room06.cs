@@ -118,7 +118,7 @@ public class Room06 : BassRoom {
 	/// <summary>秘密の部屋の壁</summary>
 	protected override void View1ZoomWallPoster() {
 		GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
-		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St6ZmVi1Wall", 50, string.Empty, string.Empty);
+		GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St6ZmVi1Wall", intObjZoomDepth, string.Empty, string.Empty);
 	}
 
 #endregion

@@ -174,7 +174,7 @@ public class Room07: BassRoom
                 break;
             case 3:
                 GCgm.GCaudiomanager.PlaySE(GCgm.SE_ItemAct);
-                GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St7ZmVi2Beer", 50, string.Empty, string.Empty);
+                GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St7ZmVi2Beer", intObjZoomDepth, string.Empty, string.Empty);
                 break;
         }
         Uis = null;
@@ -209,7 +209,7 @@ public class Room07: BassRoom
     protected override void View1ZoomWallPoster()
     {
         GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
-        GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St7ZmVi1Wall", 50, string.Empty, string.Empty);
+        GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/St7ZmVi1Wall", intObjZoomDepth, string.Empty, string.Empty);
     }
     /// <summary>
     /// Runs only from state 1 (slices laid); setting it to 2 makes a repeat call do nothing.

@@ -239,7 +239,7 @@ public class Room08 : BassRoom
     protected virtual void View1ZoomUnderSpace()
     {
         GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
-        GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", 50, string.Empty, string.Empty);
+        GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", intObjZoomDepth, string.Empty, string.Empty);
 
         // The drink is placed under the space only until it has been picked up.
         if (!GCgm.GCitemmanager.C_Item[3].boGetFlg)

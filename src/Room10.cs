@@ -286,7 +286,7 @@ public class Room10 : BassRoom
     GCgm.GCitemmanager.BaseZoomStart(
 
     "Prefabs/Zoom/St10Zmbg3Tana",
-    50,
+    intObjZoomDepth,
     string.Empty,
     string.Empty
 
