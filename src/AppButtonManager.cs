@@ -95,11 +95,7 @@ public class AppButtonManager : MonoBehaviour {
 			// 引数を使用してる時
 			if(UseIntArg  && UsestrArg && string.Empty != strArgument)
 			{
-				string[] obj;
-				string strInt = intArg.ToString();
-				obj = new string[]{strInt,strArg};
-				
-				TargetObj.SendMessage(functionName, obj);
+				TargetObj.SendMessage(functionName, new string[]{intArg.ToString(),strArg});
 				
 				return;
 			}

@@ -42,8 +42,7 @@ public class HintSceneController : MonoBehaviour {
 	/// </summary>
 	public void ObjectInstanceStart(string ResLoadName, Transform ParentTransform){
 		
-		GameObject Obj;
-		Obj = Instantiate(Resources.Load(ResLoadName)) as GameObject;
+		GameObject Obj = Instantiate(Resources.Load(ResLoadName)) as GameObject;
 		Obj.transform.parent = ParentTransform;
 		Obj.transform.localPosition = new Vector3(0,0,0);
 		Obj.transform.localScale = new Vector3(1,1,1);

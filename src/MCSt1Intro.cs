@@ -56,7 +56,7 @@ using System.Collections;
 			
 			goArrow.SetActive (false);
 			// 名前欄:穴井　文
-			ClassAyaFase	Face;				Face	= new ClassAyaFase();
+			ClassAyaFase	Face	= new ClassAyaFase();
 			switch (IntAyaSerifuCount)
 			{
 				case 2:

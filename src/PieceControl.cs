@@ -44,8 +44,7 @@ public class PieceControl : MonoBehaviour
     // Random.Range with ints excludes the upper bound, so this gives 1 to 4 quarter turns
     // clockwise. 4 (-360°) looks upright and is the solved value.
     iShufleRotateNum = Random.Range(1, 5);
-    int iRotateNum = iShufleRotateNum * -90;
-    gameObject.transform.rotation = Quaternion.Euler(0, 0, iRotateNum);
+    gameObject.transform.rotation = Quaternion.Euler(0, 0, iShufleRotateNum * -90);
   }
 
   /**

@@ -82,8 +82,7 @@ public class Room07: BassRoom
 
     protected override void RmItemGet(string ItemName)
     {
-        bool BlItemGetCheck;
-		BlItemGetCheck = GCgm.GCitemmanager.baseItemGet(ItemName);
+        bool BlItemGetCheck = GCgm.GCitemmanager.baseItemGet(ItemName);
 		Debug.Log(ItemName + BlItemGetCheck);
 
         // When baseItemGet returns false, nothing here runs, so the sound and the scene changes

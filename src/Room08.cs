@@ -73,8 +73,7 @@ public class Room08 : BassRoom
 
     protected override void RmItemGet(string ItemName)
     {
-        bool BlItemGetCheck;
-		BlItemGetCheck = GCgm.GCitemmanager.baseItemGet(ItemName);
+        bool BlItemGetCheck = GCgm.GCitemmanager.baseItemGet(ItemName);
 		Debug.Log(ItemName + BlItemGetCheck);
 
         if (BlItemGetCheck == false)
