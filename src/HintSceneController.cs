@@ -17,7 +17,7 @@ public class HintSceneController : MonoBehaviour {
 	UIAtlas[] UiaHint;
 	
 	UISprite UisHint;
-	int HintIndex;
+	int IntStageNo;
 
 	void Awake()
 	{
@@ -25,15 +25,15 @@ public class HintSceneController : MonoBehaviour {
 		GCgameinfo = GameObject.FindGameObjectWithTag("AppManager").GetComponent<GameinfoScript>();
 
 		UisHint = goHint.GetComponent<UISprite>();
-		HintIndex = GCgameinfo.ReturnIntNowStageNo;
+		IntStageNo = GCgameinfo.ReturnIntNowStageNo;
 	}
 
 	// Use this for initialization
 	void Start () {
 		// Stage numbers start at 1 and the atlas array at 0, so stage 3 uses UiaHint[2] and the
 		// sprite "hint_03".
-		UisHint.atlas = UiaHint[HintIndex - 1];
-		UisHint.spriteName = "hint_" + HintIndex.ToString("00");
+		UisHint.atlas = UiaHint[IntStageNo - 1];
+		UisHint.spriteName = "hint_" + IntStageNo.ToString("00");
 		ObjectInstanceStart("Prefabs/Efect/BrackEfect",goEfect.transform);
 	}
 	

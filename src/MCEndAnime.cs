@@ -7,10 +7,10 @@ public class MCEndAnime : MonoBehaviour
 	private Animation	AnimationA;
 	private float		flAnimeTime;
 	/// <summary>
-	/// Step counter, not a flag: 0 playing, 1 paused, 2 resumed, 3 ended; each animation-event
-	/// handler only runs once, in this order.
+	/// 0 playing, 1 paused, 2 resumed, 3 ended; each animation-event handler only runs once,
+	/// in this order.
 	/// </summary>
-	private int			bStopFlg;
+	private int			intStopStep;
 	private GameObject		InstButtonSObj;
 	private AppButtonManager		ApButn;
 	bool					bViewtype = true;
@@ -38,10 +38,10 @@ public class MCEndAnime : MonoBehaviour
 		AnimationA.Play ("@GameClear");
 	}
 	private void AnimationStop(){
-		if (0 != bStopFlg) {
+		if (0 != intStopStep) {
 			return;
 		}
-		bStopFlg++;
+		intStopStep++;
 
 		// The time is stored because Stop rewinds the clip; AnimationReStart resumes from it.
 		flAnimeTime = AnimationA ["@GameClear"].time;
@@ -50,10 +50,10 @@ public class MCEndAnime : MonoBehaviour
 		AppMainManager.MsGameButtonFlg (true);
 	}
 	private void AnimationReStart(){
-		if (1 != bStopFlg) {
+		if (1 != intStopStep) {
 			return;
 		}
-		bStopFlg++;
+		intStopStep++;
 
 		BR.GCgm.GCaudiomanager.PlaySE(SE_ClearIntro);
 		// Resuming 0.05 seconds after the stop point keeps the stop event from firing again.
@@ -62,10 +62,10 @@ public class MCEndAnime : MonoBehaviour
 		AppMainManager.MsGameButtonFlg (false);
 	}
 	private void AnimationEnd(){
-		if (2 != bStopFlg) {
+		if (2 != intStopStep) {
 			return;
 		}
-		bStopFlg++;
+		intStopStep++;
 		InstButtonSObj = Resources.Load ("Prefabs/Room/ClearButtonS") as GameObject;
 		// From now on the button on this object calls ViewSwitch instead of the earlier handler.
 		ApButn.functionName = "ViewSwitch";

@@ -27,8 +27,8 @@ public class MCZmMiyageRock : MonoBehaviour
     {
         if ((BRc.mIntMiyageType == 3))
         {
-            UISprite Uis1 = transform.FindChild("Lamp").transform.GetComponent<UISprite>();
-            Uis1.spriteName = "stg08_zoom_miyage3";
+            UISprite uisLamp = transform.FindChild("Lamp").transform.GetComponent<UISprite>();
+            uisLamp.spriteName = "stg08_zoom_miyage3";
         }
 
 		///入力済みの暗証番号を表示に戻す
@@ -42,31 +42,31 @@ public class MCZmMiyageRock : MonoBehaviour
     void ViewOnLamp()
     {
         BRc.GCgm.GCaudiomanager.PlaySE(SE_RockOpen);
-        UISprite Uis1 = transform.FindChild("Lamp").transform.GetComponent<UISprite>();
-        Uis1.spriteName = "stg08_zoom_miyage3";
+        UISprite uisLamp = transform.FindChild("Lamp").transform.GetComponent<UISprite>();
+        uisLamp.spriteName = "stg08_zoom_miyage3";
     }
  
     void LockPanelTouch(string[] strarrArgument)
     {
-		int     Argument    = int.Parse(strarrArgument[0]);//引数を数値型の変数に入れれる
-		string  ButtonTipe  = strarrArgument[1];
+		int     intRockNum   = int.Parse(strarrArgument[0]);//引数を数値型の変数に入れれる
+		string  stDirection  = strarrArgument[1];
 		// After unlocking (state 3 or above) the wheels stop turning, so the code cannot be
 		// changed back.
 		if (3<=BRc.mIntMiyageType){return ;}//解錠済みなら以下の処理はとばす。
 
-        switch (ButtonTipe)
+        switch (stDirection)
         {
             case "UP":
 				BRc.GCgm.GCaudiomanager.PlaySE(SE_PanelToch);
                 // Wraps at the ends: 9 goes up to 0 and 0 goes down to 9.
-                BRc.mIntOmiyageRockNumber[Argument] = (BRc.mIntOmiyageRockNumber[Argument] < 9) ? BRc.mIntOmiyageRockNumber[Argument] += 1 : 0;
+                BRc.mIntOmiyageRockNumber[intRockNum] = (BRc.mIntOmiyageRockNumber[intRockNum] < 9) ? BRc.mIntOmiyageRockNumber[intRockNum] += 1 : 0;
                 break;
             case "Down":
 				BRc.GCgm.GCaudiomanager.PlaySE(SE_PanelToch);
-                BRc.mIntOmiyageRockNumber[Argument] = (BRc.mIntOmiyageRockNumber[Argument] > 0) ? BRc.mIntOmiyageRockNumber[Argument] -= 1 : 9;
+                BRc.mIntOmiyageRockNumber[intRockNum] = (BRc.mIntOmiyageRockNumber[intRockNum] > 0) ? BRc.mIntOmiyageRockNumber[intRockNum] -= 1 : 9;
                 break;
         }
-        uisNubere[Argument].spriteName = "miyage_number_" + BRc.mIntOmiyageRockNumber[Argument].ToString("0");
+        uisNubere[intRockNum].spriteName = "miyage_number_" + BRc.mIntOmiyageRockNumber[intRockNum].ToString("0");
 
         // Compares in order with mIntOmiyageCorrectNumber set in the Inspector; it must hold four
         // digits, or no code can match.

@@ -22,7 +22,7 @@ public class MCZmNoteBook : MonoBehaviour {
 	int AnimationCount;	//アニメーション進捗カウント
 	
 	Room10 BRc;
-	AppButtonManager AbmPhone;
+	AppButtonManager AbmNoteBook;
 
 	/// <summary>
 	/// ページモクリ・音声　データ
@@ -34,7 +34,7 @@ public class MCZmNoteBook : MonoBehaviour {
 	/// 開始
 	/// </summary>
 	void Start () {
-		AbmPhone = GetComponent<AppButtonManager>();
+		AbmNoteBook = GetComponent<AppButtonManager>();
 		
 		BRc = GameObject.FindGameObjectWithTag("GameManager").gameObject.GetComponent<Room10>();
 

@@ -142,7 +142,7 @@ public class MCZmPhone2 : MonoBehaviour
     InitPhone2();
   }
 
-  void InputPhonePanel(string IInputType)
+  void InputPhonePanel(string stDigit)
   {
 
     // Once four digits are entered, further presses are ignored until StopTime clears the input.
@@ -158,15 +158,15 @@ public class MCZmPhone2 : MonoBehaviour
 
     if (InputCount == 1)
     {
-      stInputAnswer = IInputType;
+      stInputAnswer = stDigit;
     }
     else
     {
-      stInputAnswer = stInputAnswer + IInputType;
+      stInputAnswer = stInputAnswer + stDigit;
     }
 
     goNubere[intSosin].SetActive(true);
-    this.uisNubere[intSosin].spriteName = "phone_number_" + IInputType;
+    this.uisNubere[intSosin].spriteName = "phone_number_" + stDigit;
 
     if (InputCount >= 4)
     {

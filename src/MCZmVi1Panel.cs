@@ -110,7 +110,7 @@ public class MCZmVi1Panel : MonoBehaviour
 	private void LockPanelTouch(string[] strarrArgument){
 		// The first argument is the digit index 0 to 3; it is parsed even for KeyLock, so it has
 		// to be numeric there too.
-		int		bRockNum = int.Parse(strarrArgument[0]);	//押されたロックパネル番号				
+		int		intRockNum = int.Parse(strarrArgument[0]);	//押されたロックパネル番号				
 		string	stDirection = strarrArgument[1];			//上下方向
 
 		//処理を止めるボタンを押したらreturn
@@ -139,7 +139,7 @@ public class MCZmVi1Panel : MonoBehaviour
 			}
 			BR.GCgm.GCaudiomanager.PlaySE(SE_PanelToch);
 			// The digit wraps from 9 to 0, for example 9 goes to 0 and 4 goes to 5.
-			BR.mRockNumber [bRockNum] = (BR.mRockNumber [bRockNum] < 9) ? BR.mRockNumber [bRockNum] += 1 : 0;
+			BR.mRockNumber [intRockNum] = (BR.mRockNumber [intRockNum] < 9) ? BR.mRockNumber [intRockNum] += 1 : 0;
 			break;
 		case "Down":
 			if (BR.mPanelHutaOpen) {
@@ -147,14 +147,14 @@ public class MCZmVi1Panel : MonoBehaviour
 			}
 			BR.GCgm.GCaudiomanager.PlaySE(SE_PanelToch);
 			// The digit wraps from 0 to 9.
-			BR.mRockNumber [bRockNum] = (BR.mRockNumber [bRockNum] > 0) ? BR.mRockNumber [bRockNum] -= 1 : 9;
+			BR.mRockNumber [intRockNum] = (BR.mRockNumber [intRockNum] > 0) ? BR.mRockNumber [intRockNum] -= 1 : 9;
 			break;
 		default:
 			//どれでもない時
 			break;
 		}
 		// The shown digit is refreshed after every touch, including KeyLock.
-		uisNubere[bRockNum].spriteName = "panelnumber"+BR.mRockNumber [bRockNum].ToString ("0");
+		uisNubere[intRockNum].spriteName = "panelnumber"+BR.mRockNumber [intRockNum].ToString ("0");
 		//真偽配列
 		if (BR.mRockNumber.SequenceEqual (BR.CorrectNumber)) {
 			if (10 != BR.IntStageNo) {

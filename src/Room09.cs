@@ -173,9 +173,9 @@ public class Room09 : BassRoom
       case "Cald":
         // Picking up the card resets the dialogue counter and rewires the character button to the
         // looping handler, so talking restarts from the first line.
-        ClassAyaFase ss2 = new ClassAyaFase();
-        this.uisAyaFase.spriteName = ss2.Face1;
-        ss2 = null;
+        ClassAyaFase cAyaFase = new ClassAyaFase();
+        this.uisAyaFase.spriteName = cAyaFase.Face1;
+        cAyaFase = null;
 
         this.uisAyaSerifu.enabled = false;
 
@@ -379,19 +379,19 @@ public class Room09 : BassRoom
 
     this.uisAyaSerifu.enabled = true;
 
-    ClassAyaFase ss2 = new ClassAyaFase();
+    ClassAyaFase cAyaFase = new ClassAyaFase();
 
     switch (IntAyaSerifuCount)
     {
 
       case 1:
-        this.uisAyaFase.spriteName = ss2.Face3;
+        this.uisAyaFase.spriteName = cAyaFase.Face3;
         this.uisAyaSerifu.spriteName = "stg09_bg3_fukidashi1";
         IntAyaSerifuCount++;
         break;
 
       case 2:
-        this.uisAyaFase.spriteName = ss2.Face5;
+        this.uisAyaFase.spriteName = cAyaFase.Face5;
         this.uisAyaSerifu.spriteName = "stg09_bg3_fukidashi2";
         IntAyaSerifuCount++;
         break;
@@ -405,7 +405,7 @@ public class Room09 : BassRoom
         break;
     }
 
-    ss2 = null;
+    cAyaFase = null;
   }
 
   //----------------------------------------------------------------
