@@ -209,7 +209,7 @@ public class Room06 : BassRoom {
 	}
 
 	///<summary>攻略後ループ用の綾の台詞</summary>
-	protected virtual void View3AyaSerifuClickLoop() {
+	protected override void View3AyaSerifuClickLoop() {
 		GCgm.goAya.SetActive(true);
 		GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
 		uisAyaSerifu.enabled = true;

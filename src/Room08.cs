@@ -235,7 +235,7 @@ public class Room08 : BassRoom
         }
     }
 
-    protected virtual void View1ZoomUnderSpace()
+    protected override void View1ZoomUnderSpace()
     {
         GCgm.GCaudiomanager.PlaySE(GCgm.SE_Common);
         GCgm.GCitemmanager.BaseZoomStart("Prefabs/Zoom/ZmVi1UnderSpace", intObjZoomDepth, string.Empty, string.Empty);
