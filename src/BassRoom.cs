@@ -325,7 +325,7 @@ public class BassRoom : MonoBehaviour
 
 	protected virtual IEnumerator IEOnikuYaki()
 	{                      
-		// Wait for ...
+		// Wait until the grilling sound has played.
 		float	StopTime = GCgm.GCaudiomanager.ReturnSELength(GCgm.SE_YakiNiku);
 		yield return new WaitForSeconds(StopTime) ; 
 		View2OnikuComp ();

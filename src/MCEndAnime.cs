@@ -93,7 +93,6 @@ public class MCEndAnime : MonoBehaviour
 
 	private IEnumerator IEResultAds()
 	{                      
-		// Wait for ...
 		float	FirstStopTime = 0.2f;
 
 		// A short delay before the AdLantis interstitial so the clear screen is shown first.

@@ -9,7 +9,7 @@ public class ResultsManager : MonoBehaviour
 	void Start()
 	{
 		GCaudiomanager =GameObject.FindGameObjectWithTag("AppManager").GetComponent<AudioManager>();
-		// Plays the results music with the clip, volume 1 and false arguments.
+		// Plays the results music once, at full volume, without looping.
 		GCaudiomanager.PlayBGM(BGM_CM,1f,false);
 	}
 
